@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+/// <summary>
+/// Has no members of its own.
+/// </summary>
+public class BeibaoPanelContainer : MyCommonObject {
+	
+}

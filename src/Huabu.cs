@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Panel with no members of its own.
+/// </summary>
+public class Huabu : MyCommonObject
+{
+    
+
+}

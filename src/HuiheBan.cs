@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Panel holding the shuzhi text.
+/// </summary>
+public class HuiheBan : MyCommonObject
+{
+    public Text shuzhi;
+}

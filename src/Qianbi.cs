@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to its base class.
+/// </summary>
+public class Qianbi : MyCommonObject {
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Panel with no members of its own.
+/// </summary>
+public class ZhuCaidan : MyCommonObject
+{
+
+}
