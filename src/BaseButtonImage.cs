@@ -37,7 +37,7 @@ public class BaseButtonImage : MonoBehaviour,IPointerDownHandler, IPointerUpHand
 
     public bool canShow = true;
 
-    void Awake()
+    protected void Awake()
     {
         // Forced here so any name set in the Inspector is ignored; the show and hide hooks always
         // point at the info panel methods.

@@ -781,7 +781,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     /// Reflection dispatch on the runtime type. Only public instance methods are found, and an
     /// argument count that does not match makes Invoke throw.
     /// </summary>
-    public void Runfun(string funName, object[] args)
+    public void Runfun(string funName, object[] args = null)
     {
         if (base.GetType().GetMethod(funName) != null)
         {
@@ -968,7 +968,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         });
     }
 
-    public Character CardZhaohuan(Character c)
+    public Character CardZhaohuan(Character c = null)
     {
         // Summons the unit, then adds this card's bonuses. Life bonuses are added to both maxLife
         // and nowLife so that the unit starts at full health.

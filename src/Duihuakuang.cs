@@ -9,7 +9,7 @@ public class Duihuakuang : MyCommonObject
     /// Replaces every current dialogue button with one per data entry, in array order; an empty
     /// array leaves the panel empty.
     /// </summary>
-    public void GetButtons(CommonData2[] data)
+    public void GetButtons(params CommonData2[] data)
     {
         foreach (BaseDuihuaButton item in list)
         {

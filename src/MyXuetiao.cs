@@ -28,12 +28,9 @@ public class MyXuetiao : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// Checks baseXuetiao but assigns myXuetiao.
-    /// </summary>
     public void Awake()
     {
-        if (cm.baseXuetiao == null) {
+        if (cm.myXuetiao == null) {
             cm.myXuetiao = this;
         }
     }

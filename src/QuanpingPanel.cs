@@ -14,7 +14,7 @@ public class QuanpingPanel : MyCommonObject
     /// Shows info for showshijian seconds with background alpha a, then fades out over 0.3s; tcb
     /// runs when the text hold ends, before the fade.
     /// </summary>
-    public void DuanzanShow(string info, float showshijian, TweenCallback tcb, float a = 0.8f)
+    public void DuanzanShow(string info, float showshijian, TweenCallback tcb = null, float a = 0.8f)
     {
         TextInfo.text = info;     
         // While a fade is still running, a new call only swaps the text and does not restart the
