@@ -47,8 +47,11 @@ namespace Host
             {
                 var states = u.stateList.stateList == null ? "" : string.Join(" ", u.stateList.stateList
                     .Where(s => s != null && s.gameObject.activeInHierarchy).Select(s => s.stateName + " " + s.stateNumber.GetComponent<Text>().text));
+                var slots = string.Join(" ", u.stateList.zhuangbeiListKuang.Where(k => k && k.activeInHierarchy)
+                    .Select(k => "[" + SpriteOf(k.GetComponentsInChildren<Image>(false).Last().gameObject) + "]"));
                 var line = (u.teamN == 0 ? "enemy " : "ours ") + u.CNname + " " + (u.xuetiao ? u.xuetiao.xueInfo.text : "")
-                    + (states.Length > 0 ? "  states: " + states : "") + (u.isAlive ? "" : "  (dead)");
+                    + (states.Length > 0 ? "  states: " + states : "") + (slots.Length > 0 ? "  equipment: " + slots : "")
+                    + (u.isAlive ? "" : "  (dead)");
                 Add(items, u.gameObject, line, new[] { u.CNname }, output);
                 var intent = u.stateList.yuBei;
                 if (intent && intent.gameObject.activeInHierarchy)

@@ -56,11 +56,9 @@ public class BaseDuihuaButton : BaseButtonImage {
                    infos.Add(ss[i]);
                }
                canLoad=false;
-           // Unlike the Baowu handlers, the draw and the owner link are set only on the first
-           // call; later calls just show the panel again.
+           }
            cm.XuanPai(infos.ToArray(),true);
            cm.xuanPaiQu.bdb=this;
-           }
            cm.xuanPaiQu.Show();
            cm.nowPanel=cm.xuanPaiQu;
     }
@@ -74,9 +72,9 @@ public class BaseDuihuaButton : BaseButtonImage {
                    infos.Add(ss[i]);
                }
                canLoad=false;
+         }
          cm.XuanPai(infos.ToArray(),true);
        cm.xuanPaiQu.bdb=this;
-         }
 
        cm.xuanPaiQu.Show();
        cm.nowPanel=cm.xuanPaiQu;
@@ -92,9 +90,9 @@ public class BaseDuihuaButton : BaseButtonImage {
                    infos.Add(ss[i]);
                }
                canLoad=false;
+         }
          cm.XuanPai(infos.ToArray(),true);
        cm.xuanPaiQu.bdb=this;
-         }
 
        cm.xuanPaiQu.Show();
        cm.nowPanel=cm.xuanPaiQu;
@@ -111,9 +109,9 @@ public class BaseDuihuaButton : BaseButtonImage {
                    infos.Add(ss[i]);
                }
                canLoad=false;
+               }
                cm.XuanPai(infos.ToArray(),true);
                cm.xuanPaiQu.bdb=this;
-               }
        cm.xuanPaiQu.Show();
        cm.nowPanel=cm.xuanPaiQu;
    }
@@ -284,9 +282,9 @@ public class BaseDuihuaButton : BaseButtonImage {
                    infos.Add(ss[i]);
                }
                canLoad=false;
+           }
            cm.XuanPai(infos.ToArray(),true);
            cm.xuanPaiQu.bdb=this;
-           }
            cm.xuanPaiQu.Show();
            cm.nowPanel=cm.xuanPaiQu;
    }
