@@ -2032,6 +2032,7 @@ public class CardManager : ScriptableObject
     {
         cpq.gameObject.SetActive(false);
         qpq.gameObject.SetActive(false);
+        xhq.gameObject.SetActive(false);
         paikuContainer.gameObject.SetActive(false);
         beibaoPanelContainer.Hide();
         mapPanelContainer.Hide();

@@ -28,10 +28,12 @@ public class GameManagerCard : MonoBehaviour
 
     public void CreateNewCard(BaseCard img)
     {
+        BaseCard bc = Instantiate(img);
+        cm.AddCardChild(bc, cardGrid.transform);
     }
 
     /// <summary>
-    /// Clears the grid and calls CreateNewCard per card, which has an empty body here.
+    /// Clears the grid and puts a copy of each deck card into it through CreateNewCard.
     /// </summary>
     public void RendPaiChiGrid()
     {
