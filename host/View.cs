@@ -97,7 +97,7 @@ namespace Host
         static void Own(Transform t, List<string> words, StringBuilder output)
         {
             var sprite = SpriteOf(t.gameObject);
-            var text = t.GetComponent<Text>()?.text.Trim();
+            var text = Rendered(t.GetComponent<Text>()?.text);
             foreach (var w in new[] { sprite == null ? null : "<" + sprite + ">", string.IsNullOrEmpty(text) ? null : text })
                 if (w != null)
                 {
@@ -114,6 +114,10 @@ namespace Host
                 Collect(child, words);
         }
 
+        /// <summary>Text as the player reads it: rich-text tags rendered away, one line per shown line.</summary>
+        static string Rendered(string text) => text == null ? null : string.Join(" / ",
+            System.Text.RegularExpressions.Regex.Replace(text, "<[^>]*>", "").Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0));
+
         static string SpriteOf(GameObject go)
         {
             var sprite = go.GetComponent<Image>()?.sprite ?? go.GetComponent<SpriteRenderer>()?.sprite;
@@ -126,7 +130,8 @@ namespace Host
             if (node != null) return "  row " + node.mapNode?.hang + (node.isDaxiao ? "  pulsing" : "") + (node.canBeClick ? "  clickable" : "");
             var button = go.GetComponent<BaseButtonImage>();
             if (button != null && !button.canBeClick) return "  (greyed)";
-            return "";
+            var tint = go.GetComponent<Image>()?.color ?? Color.white;
+            return tint.r == 1 && tint.g == 1 && tint.b == 1 ? "" : $"  (tinted {tint.r:0.##},{tint.g:0.##},{tint.b:0.##})";
         }
 
         static void Add(List<Item> items, GameObject go, string text, string[] words, StringBuilder output)

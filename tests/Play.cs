@@ -34,6 +34,53 @@ namespace Tests
             return m.Groups[1].Value;
         }
 
+        /// <summary>Starts a new game as the soldier, takes the given starting reward (the first offered if none)
+        /// and sets out: returns the map.</summary>
+        public string NewGame(string reward = null)
+        {
+            Do("click 开始", "wait 1", "click 士兵", "click 开始游戏", "wait 1", "look", "click " + (reward ?? "1"), "wait 1");
+            return Do("click 出发", "wait 2", "look");
+        }
+
+        /// <summary>Clicks the first pulsing map node of the given kind and waits for what it opens.</summary>
+        public string Enter(string node = "guaiwu") => Do("click " + Item("/" + node + ">.*pulsing"), "wait 2", "look");
+
+        /// <summary>Ends the turn and waits until it is the player's turn again, or the fight is over.</summary>
+        public string EndTurn()
+        {
+            Do("click 结束回合");
+            for (int i = 0; i < 30; i++)
+            {
+                var screen = Do("wait 1", "look");
+                if (screen.Contains("\"结束回合\"") || screen.Contains("\"启程\"") || screen.Contains("-- GameOverPanel --")) return screen;
+            }
+            return Look();
+        }
+
+        /// <summary>Plays the fight as a player: each turn the attack cards in hand go at the first enemy while
+        /// there is energy, then the turn ends; returns the reward dialog.</summary>
+        public string WinFight()
+        {
+            for (int turn = 0; turn < 40; turn++)
+            {
+                var screen = Look();
+                for (int card = 0; card < 10 && !screen.Contains("\"启程\""); card++)
+                {
+                    var attack = Regex.Match(screen, @"\[(\d+)\] <cards/(Changguidaji|Guao)>");
+                    var enemy = Regex.Match(screen, @"\[(\d+)\] enemy ");
+                    if (!attack.Success || !enemy.Success || Energy(screen) < 1) break;
+                    screen = Do("drag " + attack.Groups[1].Value + " " + enemy.Groups[1].Value, "wait 1.5", "look");
+                }
+                if (screen.Contains("\"启程\"")) return screen;
+                Assert.DoesNotContain("-- GameOverPanel --", screen);
+                if (EndTurn().Contains("\"启程\"")) return Look();
+            }
+            Assert.Fail("the fight was not won:\n" + Look());
+            return null;
+        }
+
+        public static int Energy(string screen) => int.Parse(Regex.Match(screen, "\"能量\"\n  \"(-?\\d+)\"").Groups[1].Value);
+
         public static int Count(string screen, string word) => Regex.Matches(screen, Regex.Escape(word)).Count;
 
         public void NoErrors() => Assert.Equal("", errors.ToString());
