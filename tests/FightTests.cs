@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -65,6 +66,67 @@ namespace Tests
             Assert.True(bare < 85);
             Assert.Equal(bare + 4, Life(true));
         }
+
+        [Fact]
+        public void ACardThatExhaustsCardsWaitsForEnoughPicks()
+        {
+            var play = new Play(28);
+            play.NewGame();
+            play.Enter();
+            play.WinFight();
+            play.Do("click 选牌", "wait 1");
+            play.Do("click " + play.Item("cards/Pojunchongfeng"), "click 启程", "wait 1");
+            var screen = play.Enter();
+            for (int turn = 0; turn < 8 && !(screen.Contains("<cards/Pojunchongfeng>") && Play.Energy(screen) >= 2); turn++)
+                screen = play.EndTurn();
+            var prompt = play.Do("drag " + play.Item("cards/Pojunchongfeng") + " " + play.Item("enemy"), "wait 0.5", "look");
+            Assert.Contains("\"请选择你要消耗的卡牌(1张)\"", prompt);
+            int hand = Play.Count(Regex.Match(prompt, "-- DoSomethingPanel --\n((?:  [^\n]*\n)*)").Value, "<cards/");
+            Assert.True(hand > 0);
+            Assert.Contains("\"请选择足够的卡牌\"", play.Do("click 确定", "look"));
+            var pick = play.Item("<cards/");
+            Assert.Contains("(tinted 0.5,1,0.5)", play.Do("click " + pick, "look"));
+            var after = play.Do("click 确定", "wait 1", "look");
+            Assert.DoesNotContain("-- DoSomethingPanel --", after);
+            Assert.True(EnemyLife(after) < EnemyLife(prompt));
+            Assert.Equal(hand - 1, Play.Count(Regex.Match(after, "-- ShouPaiQu --\n((?:  [^\n]*\n)*)").Value, "<cards/"));
+            Assert.Equal(1, Play.Count(play.Do("click 消耗堆", "look"), "-- XiaoHaoQu --"));
+            play.NoErrors();
+        }
+
+        [Fact]
+        public void EquipmentGoesOnlyIntoAFreeSlot()
+        {
+            var play = new Play(18);
+            play.NewGame();
+            for (int fight = 0; fight < 2; fight++)
+            {
+                play.Enter();
+                play.WinFight();
+                play.Do("click 发现一件武器", "wait 1");
+                play.Do("click " + play.Item("cards/Wuqi"), "click 启程", "wait 1");
+            }
+            var screen = play.Enter();
+            screen = play.Do("drag " + play.Item("cards/dagongzai") + " 960,700", "wait 1", "look");
+            for (int turn = 0; turn < 10 && !screen.Contains("\"已达装备上限\""); turn++)
+            {
+                var weapon = Regex.Match(screen, @"\[(\d+)\] <cards/(Wuqi\w+)>");
+                if (!weapon.Success)
+                {
+                    screen = play.EndTurn();
+                    continue;
+                }
+                bool free = Regex.IsMatch(screen, "ours 打工仔 .*equipment: \\[\\]");
+                screen = play.Do("drag " + weapon.Groups[1].Value + " " + play.Item("ours 打工仔"), "look");
+                if (free) Assert.Matches("ours 打工仔 .*equipment: \\[cards/" + weapon.Groups[2].Value + "\\]", screen);
+            }
+            Assert.Contains("\"已达装备上限\"", screen);
+            Assert.Matches("-- ShouPaiQu --\n(  [^\n]*\n)*  \\[\\d+\\] <cards/Wuqi", screen);
+            play.NoErrors();
+        }
+
+        static int EnemyLife(string screen) =>
+            Regex.Matches(screen, "enemy \\S+ (\\d+)/").Sum(m => int.Parse(m.Groups[1].Value)) + Regex.Matches(screen, "enemy .*盾 (\\d+)").Sum(m => int.Parse(m.Groups[1].Value));
 
         [Fact]
         public void TheGameIsLostWhenTheHerosLifeRunsOut()

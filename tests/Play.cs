@@ -57,8 +57,9 @@ namespace Tests
             return Look();
         }
 
-        /// <summary>Plays the fight as a player: each turn the attack cards in hand go at the first enemy while
-        /// there is energy, then the turn ends; returns the reward dialog.</summary>
+        /// <summary>Plays the fight as a player: each turn the summons in hand go above the battlefield, the
+        /// attacks at the first enemy and the shields on the front unit while there is energy, then the turn
+        /// ends; returns the reward dialog.</summary>
         public string WinFight()
         {
             for (int turn = 0; turn < 40; turn++)
@@ -66,10 +67,17 @@ namespace Tests
                 var screen = Look();
                 for (int card = 0; card < 10 && !screen.Contains("\"启程\""); card++)
                 {
-                    var attack = Regex.Match(screen, @"\[(\d+)\] <cards/(Changguidaji|Guao)>");
+                    var hand = Regex.Match(screen, "-- ShouPaiQu --\n((?:  [^\n]*\n)*)").Value;
+                    var summon = Regex.Match(hand, @"\[(\d+)\] <cards/dagongzai>");
+                    var attack = Regex.Match(hand, @"\[(\d+)\] <cards/(Changguidaji|Guao)>");
+                    var shield = Regex.Match(hand, @"\[(\d+)\] <cards/Wuzhuang>");
                     var enemy = Regex.Match(screen, @"\[(\d+)\] enemy ");
-                    if (!attack.Success || !enemy.Success || Energy(screen) < 1) break;
-                    screen = Do("drag " + attack.Groups[1].Value + " " + enemy.Groups[1].Value, "wait 1.5", "look");
+                    var ours = Regex.Match(screen, @"\[(\d+)\] ours ");
+                    if (summon.Success) screen = Do("drag " + summon.Groups[1].Value + " 960,700", "wait 1.5", "look");
+                    else if (Energy(screen) < 1 || !enemy.Success) break;
+                    else if (attack.Success) screen = Do("drag " + attack.Groups[1].Value + " " + enemy.Groups[1].Value, "wait 1.5", "look");
+                    else if (shield.Success) screen = Do("drag " + shield.Groups[1].Value + " " + ours.Groups[1].Value, "wait 1.5", "look");
+                    else break;
                 }
                 if (screen.Contains("\"启程\"")) return screen;
                 Assert.DoesNotContain("-- GameOverPanel --", screen);
