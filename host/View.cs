@@ -45,14 +45,13 @@ namespace Host
             if (units.Count > 0) output?.AppendLine("-- battlefield (ours, then enemies) --");
             foreach (var u in units)
             {
-                var states = u.stateList.stateList == null ? "" : string.Join(" ", u.stateList.stateList
-                    .Where(s => s != null && s.gameObject.activeInHierarchy).Select(s => s.stateName + " " + s.stateNumber.GetComponent<Text>().text));
                 var slots = string.Join(" ", u.stateList.zhuangbeiListKuang.Where(k => k && k.activeInHierarchy)
                     .Select(k => "[" + SpriteOf(k.GetComponentsInChildren<Image>(false).Last().gameObject) + "]"));
                 var line = (u.teamN == 0 ? "enemy " : "ours ") + u.CNname + " " + (u.xuetiao ? u.xuetiao.xueInfo.text : "")
-                    + (states.Length > 0 ? "  states: " + states : "") + (slots.Length > 0 ? "  equipment: " + slots : "")
-                    + (u.isAlive ? "" : "  (dead)");
+                    + (slots.Length > 0 ? "  equipment: " + slots : "") + (u.isAlive ? "" : "  (dead)");
                 Add(items, u.gameObject, line, new[] { u.CNname }, output);
+                foreach (var state in (u.stateList.stateList ?? new List<StateItem>()).Where(s => s && s.gameObject.activeInHierarchy))
+                    Add(items, state.gameObject, "   state " + state.stateName + " " + state.stateNumber.GetComponent<Text>().text, new[] { state.stateName }, output);
                 var intent = u.stateList.yuBei;
                 if (intent && intent.gameObject.activeInHierarchy)
                     Add(items, intent.gameObject, "   intent " + SpriteOf(intent.gameObject) + " " + u.stateList.YuBeiNumber.text, new string[0], output);

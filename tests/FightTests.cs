@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -54,11 +53,11 @@ namespace Tests
                 if (shielded)
                 {
                     play.Do("drag " + play.Item("cards/Wuzhuang") + " " + play.Item("ours 士兵"), "wait 1");
-                    Assert.Contains("ours 士兵 85/85  states: 盾 4", play.Look());
+                    Assert.Matches("ours 士兵 85/85[^\\n]*\\n  \\[\\d+\\]    state 盾 4", play.Look());
                 }
                 play.EndTurn();
                 var after = play.EndTurn();
-                Assert.DoesNotContain("ours 士兵 85/85  states: 盾 4", after);
+                Assert.DoesNotMatch("ours 士兵 85/85[^\\n]*\\n  \\[\\d+\\]    state 盾 4", after);
                 play.NoErrors();
                 return int.Parse(Regex.Match(after, "ours 士兵 (\\d+)/85").Groups[1].Value);
             }
@@ -125,8 +124,18 @@ namespace Tests
             play.NoErrors();
         }
 
-        static int EnemyLife(string screen) =>
-            Regex.Matches(screen, "enemy \\S+ (\\d+)/").Sum(m => int.Parse(m.Groups[1].Value)) + Regex.Matches(screen, "enemy .*盾 (\\d+)").Sum(m => int.Parse(m.Groups[1].Value));
+        /// <summary>The enemies' life and shields together.</summary>
+        static int EnemyLife(string screen)
+        {
+            int total = 0;
+            bool enemy = false;
+            foreach (Match m in Regex.Matches(screen, "\\] (ours|enemy) \\S+ (\\d+)/|state 盾 (\\d+)"))
+            {
+                if (m.Groups[1].Success) enemy = m.Groups[1].Value == "enemy";
+                if (enemy) total += int.Parse(m.Groups[m.Groups[1].Success ? 2 : 3].Value);
+            }
+            return total;
+        }
 
         [Fact]
         public void TheGameIsLostWhenTheHerosLifeRunsOut()

@@ -38,7 +38,8 @@ namespace Tests
         /// and sets out: returns the map.</summary>
         public string NewGame(string reward = null)
         {
-            Do("click 开始", "wait 1", "click 士兵", "click 开始游戏", "wait 1", "look", "click " + (reward ?? "1"), "wait 1");
+            if (!Look().Contains("-- Duihuakuang --")) Do("click 开始", "wait 1", "click 士兵", "click 开始游戏", "wait 1");
+            Do("look", "click " + (reward ?? "1"), "wait 1");
             return Do("click 出发", "wait 2", "look");
         }
 

@@ -1,0 +1,88 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests
+{
+    public class RewardTests
+    {
+        static string Section(string screen, string panel) => Regex.Match(screen, "-- " + panel + " --\\n((?:  [^\\n]*\\n)*)").Value;
+
+        static Play AfterFirstFight(int seed)
+        {
+            var play = new Play(seed);
+            play.NewGame();
+            play.Enter();
+            play.WinFight();
+            play.Do("wait 1");
+            return play;
+        }
+
+        [Fact]
+        public void FightRewardsGiveGoldACardAndARemoval()
+        {
+            var play = AfterFirstFight(1);
+            int gold = int.Parse(Regex.Match(play.Look(), "\"金币\"\\n  \"(\\d+)\"").Groups[1].Value);
+            var paid = play.Do("click 获得金币", "wait 0.5", "look");
+            var banner = Regex.Match(paid, "\"获得 (\\d+) 金币\"");
+            Assert.True(banner.Success);
+            Assert.Contains("\"金币\"\n  \"" + (gold + int.Parse(banner.Groups[1].Value)) + "\"", paid);
+            Assert.DoesNotContain("获得金币", Section(paid, "Duihuakuang"));
+
+            var offer = Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
+            Assert.Equal(3, Play.Count(offer, "<cards/"));
+            Assert.DoesNotContain("-- XuanPaiQu --", play.Do("click 返回", "wait 1", "look"));
+            Assert.Equal(offer, Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu"));
+            var card = Regex.Match(offer, "<cards/\\w+>").Value;
+            var deck = play.Do("click " + play.Item(card), "wait 1", "click 牌库", "look");
+            Assert.DoesNotContain("-- XuanPaiQu --", deck);
+            Assert.DoesNotContain("选牌", Section(deck, "Duihuakuang"));
+            Assert.Equal(11, Play.Count(Section(deck, "PaikuContainer"), "<cards/"));
+            Assert.Contains(card, Section(deck, "PaikuContainer"));
+
+            Assert.Contains("\"移除\" \"1\"", play.Do("click 牌库", "click 移除卡牌", "wait 1", "look"));
+            play.Do("click 牌库");
+            play.Do("click " + play.Item("cards/Changguidaji"), "wait 1");
+            var kept = play.Do("click 取消", "wait 1", "look");
+            Assert.DoesNotContain("-- QuerenShanchuMianban --", kept);
+            Assert.Equal(4, Play.Count(Section(kept, "PaikuContainer"), "<cards/Changguidaji>"));
+            Assert.Contains("\"移除\" \"1\"", kept);
+            play.Do("click " + play.Item("cards/Changguidaji"), "wait 1");
+            var removed = play.Do("click 确认删除", "wait 1", "look");
+            Assert.Equal(3, Play.Count(Section(removed, "PaikuContainer"), "<cards/Changguidaji>"));
+            Assert.Contains("\"移除\" \"0\"", removed);
+            play.NoErrors();
+        }
+
+        [Fact]
+        public void EachCardOfferKeepsItsOwnCardsWhenReopened()
+        {
+            var play = AfterFirstFight(3);
+            var cards = Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
+            play.Do("click 返回", "wait 1");
+            var weapon = Section(play.Do("click 发现一件武器", "wait 1", "look"), "XuanPaiQu");
+            Assert.Matches("^[^\\n]*\\n  \\[\\d+\\] <cards/Wuqi\\w+> [^\\n]*\\n$", weapon);
+            play.Do("click 返回", "wait 1");
+            Assert.Equal(cards, Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu"));
+            var after = play.Do("click " + play.Item("<cards/"), "wait 1", "look");
+            Assert.DoesNotContain("选牌", Section(after, "Duihuakuang"));
+            Assert.Contains("发现一件武器", Section(after, "Duihuakuang"));
+            play.NoErrors();
+        }
+
+        [Fact]
+        public void HeroTrainingRaisesLifeOrDamage()
+        {
+            var play = AfterFirstFight(2);
+            var life = Regex.Match(play.Look(), "\"生命\"\\n  \"(\\d+)/(\\d+)\"");
+            var trained = play.Do("click 提升英雄体质", "wait 0.5", "look");
+            if (trained.Contains("点生命上限"))
+            {
+                Assert.Contains("\"英雄获得 10 点生命上限\"", trained);
+                Assert.Contains($"\"{int.Parse(life.Groups[1].Value) + 10}/{int.Parse(life.Groups[2].Value) + 10}\"", trained);
+            }
+            else Assert.Contains("\"英雄获得 2 点基础伤害\"", trained);
+            Assert.DoesNotContain("提升英雄体质", Section(trained, "Duihuakuang"));
+            play.NoErrors();
+        }
+    }
+}
