@@ -46,6 +46,27 @@ namespace Tests
         /// <summary>Clicks the first pulsing map node of the given kind and waits for what it opens.</summary>
         public string Enter(string node = "guaiwu") => Do("click " + Item("/" + node + ">.*pulsing"), "wait 2", "look");
 
+        /// <summary>Opens the game as NewGame does, taking the sturdiest starting reward offered.</summary>
+        public string SturdyGame()
+        {
+            var offer = Do("click 开始", "wait 1", "click 士兵", "click 开始游戏", "wait 1", "look");
+            return NewGame(offer.Contains("提升25点生命上限") ? "提升25点生命上限" : offer.Contains("战斗开始回复9点生命") ? "战斗开始回复9点生命" : null);
+        }
+
+        /// <summary>Travels the map until a shop or chest pulses: each row's first pulsing fight is won,
+        /// taking hero training when offered, then 启程. Returns the map showing the shop or chest.</summary>
+        public string TravelToShopOrChest()
+        {
+            var map = Look();
+            for (int row = 0; row < 19 && !Regex.IsMatch(map, "(shangdian|baoxiang)>  row \\d+  pulsing"); row++)
+            {
+                var screen = Do("click " + Item("row \\d+  pulsing"), "wait 2", "look");
+                if (WinFight().Contains("提升英雄体质")) Do("wait 1", "click 提升英雄体质", "wait 2");
+                map = Do("click 启程", "wait 1", "look");
+            }
+            return map;
+        }
+
         /// <summary>Ends the turn and waits until it is the player's turn again, or the fight is over.</summary>
         public string EndTurn()
         {

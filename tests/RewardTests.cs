@@ -70,6 +70,26 @@ namespace Tests
         }
 
         [Fact]
+        public void TheShopOffersThreeRecruitsForTheDeck()
+        {
+            var play = new Play(30);
+            play.SturdyGame();
+            play.TravelToShopOrChest();
+            var shop = play.Do("click " + play.Item("shangdian>.*pulsing"), "wait 2", "look");
+            Assert.Contains("<shangdianbu>", shop);
+            Assert.Matches("\"选择一名跟随者\"\n.*\"出发\"\n$", Section(shop, "Duihuakuang"));
+            var offer = Section(play.Do("click 选择一名跟随者", "wait 1", "look"), "XuanPaiQu");
+            Assert.Equal(3, Play.Count(offer, "<cards/"));
+            Assert.DoesNotContain("<cards/jianji>", offer);
+            var card = Regex.Match(offer, "<cards/\\w+>").Value;
+            var deck = Section(play.Do("click " + play.Item(card), "wait 1", "click 牌库", "look"), "PaikuContainer");
+            Assert.Equal(11, Play.Count(deck, "<cards/"));
+            Assert.Contains(card, deck);
+            Assert.Contains("row 14  pulsing", play.Do("click 牌库", "click 出发", "wait 1", "look"));
+            play.NoErrors();
+        }
+
+        [Fact]
         public void HeroTrainingRaisesLifeOrDamage()
         {
             var play = AfterFirstFight(2);
