@@ -164,7 +164,7 @@ namespace Host
             banner.TextInfo = Label("TextInfo", banner.transform, "");
             var tip = Panel<TishiPanel>("TishiPanel", c, Hidden, 800, 200);
             tip.TextInfo = Label("TextInfo", tip.transform, "");
-            var over = Panel<GameOverPanel>("GameOverPanel", c, Hidden, 1200, 700);
+            var over = Panel<GameOverPanel>("GameOverPanel", c, Hidden, 1920, 1080);
             over.jingyan = Label("Jingyan", over.transform, "");
             Btn("主菜单", over.transform, new Vector2(0, -200), cm.SettingsZhucaidan);
             var settings = Panel<SettingPanel>("SettingPanel", c, Hidden, 800, 600);
@@ -186,6 +186,7 @@ namespace Host
             card.cardInfoUI = Label("CardInfo", card.transform, "");
             card.cardPriceUI = Label("CardPrice", card.transform, "");
             cm.jianji = card;
+            cm.zuizhongzhangshu = 1;
             gmc.card = card;
 
             foreach (var mb in root.GetComponentsInChildren<MonoBehaviour>(true))

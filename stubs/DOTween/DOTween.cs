@@ -155,7 +155,7 @@ namespace DG.Tweening
         {
             foreach (var t in active.ToArray())
             {
-                if (!t.killed && !t.complete) t.Update(dt);
+                if (!t.killed && !t.complete) EngineLoop.Safely(() => t.Update(dt));
                 if (t.killed || t.complete) active.Remove(t);
             }
         }

@@ -57,7 +57,7 @@ namespace UnityEngine
             invokes.RemoveAll(due.Contains);
             foreach (var call in due)
                 if (!call.target.destroyed) Send(call.target, call.method, null, true);
-            Safely(() => TweenStep?.Invoke(dt));
+            TweenStep?.Invoke(dt);
             DestroyPending();
         }
 
