@@ -155,7 +155,12 @@ namespace DG.Tweening
         {
             foreach (var t in active.ToArray())
             {
-                if (!t.killed && !t.complete) EngineLoop.Safely(() => t.Update(dt));
+                // As in DOTween's safe mode, a tween that throws is logged and killed.
+                if (!t.killed && !t.complete) EngineLoop.Safely(() =>
+                {
+                    try { t.Update(dt); }
+                    catch { t.killed = true; throw; }
+                });
                 if (t.killed || t.complete) active.Remove(t);
             }
         }
