@@ -18,7 +18,7 @@ namespace Tests
             Assert.Contains("ours 士兵 110/110", start);
             Assert.Equal(2, Play.Count(start, "enemy 小蜥蜴 36/36\n"));
             Assert.Equal(3, Play.Count(start, "intent YuBei/"));
-            var hand = Regex.Match(start, "-- ShouPaiQu --\\n((?:  [^\\n]*\\n)*)").Groups[1].Value;
+            var hand = Play.Section(start, "ShouPaiQu");
             Assert.Equal(4, Play.Count(hand, "<cards/"));
             Assert.Contains("<cards/dagongzai>", hand);
             var reward = play.WinFight();
@@ -37,7 +37,7 @@ namespace Tests
             Assert.Equal(0, Play.Energy(play.Look()));
             var screen = play.Do("drag " + play.Item("cards/Wuzhuang") + " " + play.Item("ours 士兵"), "look");
             Assert.Contains("\"能量不足\"", screen);
-            Assert.Contains("<cards/Wuzhuang>", Regex.Match(screen, "-- ShouPaiQu --\n((?:  [^\n]*\n)*)").Value);
+            Assert.Contains("<cards/Wuzhuang>", Play.Section(screen, "ShouPaiQu"));
             Assert.Equal(0, Play.Energy(screen));
             play.NoErrors();
         }
@@ -80,7 +80,7 @@ namespace Tests
                 screen = play.EndTurn();
             var prompt = play.Do("drag " + play.Item("cards/Pojunchongfeng") + " " + play.Item("enemy"), "wait 0.5", "look");
             Assert.Contains("\"请选择你要消耗的卡牌(1张)\"", prompt);
-            int hand = Play.Count(Regex.Match(prompt, "-- DoSomethingPanel --\n((?:  [^\n]*\n)*)").Value, "<cards/");
+            int hand = Play.Count(Play.Section(prompt, "DoSomethingPanel"), "<cards/");
             Assert.True(hand > 0);
             Assert.Contains("\"请选择足够的卡牌\"", play.Do("click 确定", "look"));
             var pick = play.Item("<cards/");
@@ -88,7 +88,7 @@ namespace Tests
             var after = play.Do("click 确定", "wait 1", "look");
             Assert.DoesNotContain("-- DoSomethingPanel --", after);
             Assert.True(EnemyLife(after) < EnemyLife(prompt));
-            Assert.Equal(hand - 1, Play.Count(Regex.Match(after, "-- ShouPaiQu --\n((?:  [^\n]*\n)*)").Value, "<cards/"));
+            Assert.Equal(hand - 1, Play.Count(Play.Section(after, "ShouPaiQu"), "<cards/"));
             Assert.Equal(1, Play.Count(play.Do("click 消耗堆", "look"), "-- XiaoHaoQu --"));
             play.NoErrors();
         }
@@ -120,7 +120,7 @@ namespace Tests
                 if (free) Assert.Matches("ours 打工仔 .*equipment: \\[cards/" + weapon.Groups[2].Value + "\\]", screen);
             }
             Assert.Contains("\"已达装备上限\"", screen);
-            Assert.Matches("-- ShouPaiQu --\n(  [^\n]*\n)*  \\[\\d+\\] <cards/Wuqi", screen);
+            Assert.Contains("<cards/Wuqi", Play.Section(screen, "ShouPaiQu"));
             play.NoErrors();
         }
 
@@ -143,9 +143,7 @@ namespace Tests
             var play = new Play(1);
             play.NewGame();
             play.Enter();
-            string screen = "";
-            for (int turn = 0; turn < 20 && !screen.Contains("-- GameOverPanel --"); turn++) screen = play.EndTurn();
-            Assert.Matches("-- GameOverPanel --\n  \"经验:0\\+\\d+/500\"\n  \\[\\d+\\] \"主菜单\"", screen);
+            Assert.Matches("-- GameOverPanel --\n  \"经验:0\\+\\d+/500\"\n  \\[\\d+\\] \"主菜单\"", play.Lose());
             play.NoErrors();
         }
     }

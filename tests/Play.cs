@@ -89,7 +89,7 @@ namespace Tests
                 var screen = Look();
                 for (int card = 0; card < 10 && !screen.Contains("\"启程\""); card++)
                 {
-                    var hand = Regex.Match(screen, "-- ShouPaiQu --\n((?:  [^\n]*\n)*)").Value;
+                    var hand = Section(screen, "ShouPaiQu");
                     var summon = Regex.Match(hand, @"\[(\d+)\] <cards/dagongzai>");
                     var attack = Regex.Match(hand, @"\[(\d+)\] <cards/(Changguidaji|Guao)>");
                     var shield = Regex.Match(hand, @"\[(\d+)\] <cards/Wuzhuang>");
@@ -108,6 +108,17 @@ namespace Tests
             Assert.Fail("the fight was not won:\n" + Look());
             return null;
         }
+
+        /// <summary>Ends turn after turn without playing a card until the hero falls; returns the game-over screen.</summary>
+        public string Lose()
+        {
+            string screen = "";
+            for (int turn = 0; turn < 20 && !screen.Contains("-- GameOverPanel --"); turn++) screen = EndTurn();
+            return screen;
+        }
+
+        /// <summary>One panel of a screen: its header and its lines.</summary>
+        public static string Section(string screen, string panel) => Regex.Match(screen, "-- " + panel + " --\n((?:  [^\n]*\n)*)").Value;
 
         public static int Energy(string screen) => int.Parse(Regex.Match(screen, "\"能量\"\n  \"(-?\\d+)\"").Groups[1].Value);
 

@@ -5,8 +5,6 @@ namespace Tests
 {
     public class RewardTests
     {
-        static string Section(string screen, string panel) => Regex.Match(screen, "-- " + panel + " --\\n((?:  [^\\n]*\\n)*)").Value;
-
         static Play AfterFirstFight(int seed)
         {
             var play = new Play(seed);
@@ -26,29 +24,29 @@ namespace Tests
             var banner = Regex.Match(paid, "\"获得 (\\d+) 金币\"");
             Assert.True(banner.Success);
             Assert.Contains("\"金币\"\n  \"" + (gold + int.Parse(banner.Groups[1].Value)) + "\"", paid);
-            Assert.DoesNotContain("获得金币", Section(paid, "Duihuakuang"));
+            Assert.DoesNotContain("获得金币", Play.Section(paid, "Duihuakuang"));
 
-            var offer = Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
+            var offer = Play.Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
             Assert.Equal(3, Play.Count(offer, "<cards/"));
             Assert.DoesNotContain("-- XuanPaiQu --", play.Do("click 返回", "wait 1", "look"));
-            Assert.Equal(offer, Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu"));
+            Assert.Equal(offer, Play.Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu"));
             var card = Regex.Match(offer, "<cards/\\w+>").Value;
             var deck = play.Do("click " + play.Item(card), "wait 1", "click 牌库", "look");
             Assert.DoesNotContain("-- XuanPaiQu --", deck);
-            Assert.DoesNotContain("选牌", Section(deck, "Duihuakuang"));
-            Assert.Equal(11, Play.Count(Section(deck, "PaikuContainer"), "<cards/"));
-            Assert.Contains(card, Section(deck, "PaikuContainer"));
+            Assert.DoesNotContain("选牌", Play.Section(deck, "Duihuakuang"));
+            Assert.Equal(11, Play.Count(Play.Section(deck, "PaikuContainer"), "<cards/"));
+            Assert.Contains(card, Play.Section(deck, "PaikuContainer"));
 
             Assert.Contains("\"移除\" \"1\"", play.Do("click 牌库", "click 移除卡牌", "wait 1", "look"));
             play.Do("click 牌库");
             play.Do("click " + play.Item("cards/Changguidaji"), "wait 1");
             var kept = play.Do("click 取消", "wait 1", "look");
             Assert.DoesNotContain("-- QuerenShanchuMianban --", kept);
-            Assert.Equal(4, Play.Count(Section(kept, "PaikuContainer"), "<cards/Changguidaji>"));
+            Assert.Equal(4, Play.Count(Play.Section(kept, "PaikuContainer"), "<cards/Changguidaji>"));
             Assert.Contains("\"移除\" \"1\"", kept);
             play.Do("click " + play.Item("cards/Changguidaji"), "wait 1");
             var removed = play.Do("click 确认删除", "wait 1", "look");
-            Assert.Equal(3, Play.Count(Section(removed, "PaikuContainer"), "<cards/Changguidaji>"));
+            Assert.Equal(3, Play.Count(Play.Section(removed, "PaikuContainer"), "<cards/Changguidaji>"));
             Assert.Contains("\"移除\" \"0\"", removed);
             play.NoErrors();
         }
@@ -57,15 +55,15 @@ namespace Tests
         public void EachCardOfferKeepsItsOwnCardsWhenReopened()
         {
             var play = AfterFirstFight(3);
-            var cards = Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
+            var cards = Play.Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
             play.Do("click 返回", "wait 1");
-            var weapon = Section(play.Do("click 发现一件武器", "wait 1", "look"), "XuanPaiQu");
+            var weapon = Play.Section(play.Do("click 发现一件武器", "wait 1", "look"), "XuanPaiQu");
             Assert.Matches("^[^\\n]*\\n  \\[\\d+\\] <cards/Wuqi\\w+> [^\\n]*\\n$", weapon);
             play.Do("click 返回", "wait 1");
-            Assert.Equal(cards, Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu"));
+            Assert.Equal(cards, Play.Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu"));
             var after = play.Do("click " + play.Item("<cards/"), "wait 1", "look");
-            Assert.DoesNotContain("选牌", Section(after, "Duihuakuang"));
-            Assert.Contains("发现一件武器", Section(after, "Duihuakuang"));
+            Assert.DoesNotContain("选牌", Play.Section(after, "Duihuakuang"));
+            Assert.Contains("发现一件武器", Play.Section(after, "Duihuakuang"));
             play.NoErrors();
         }
 
@@ -77,12 +75,12 @@ namespace Tests
             play.TravelToShopOrChest();
             var shop = play.Do("click " + play.Item("shangdian>.*pulsing"), "wait 2", "look");
             Assert.Contains("<shangdianbu>", shop);
-            Assert.Matches("\"选择一名跟随者\"\n.*\"出发\"\n$", Section(shop, "Duihuakuang"));
-            var offer = Section(play.Do("click 选择一名跟随者", "wait 1", "look"), "XuanPaiQu");
+            Assert.Matches("\"选择一名跟随者\"\n.*\"出发\"\n$", Play.Section(shop, "Duihuakuang"));
+            var offer = Play.Section(play.Do("click 选择一名跟随者", "wait 1", "look"), "XuanPaiQu");
             Assert.Equal(3, Play.Count(offer, "<cards/"));
             Assert.DoesNotContain("<cards/jianji>", offer);
             var card = Regex.Match(offer, "<cards/\\w+>").Value;
-            var deck = Section(play.Do("click " + play.Item(card), "wait 1", "click 牌库", "look"), "PaikuContainer");
+            var deck = Play.Section(play.Do("click " + play.Item(card), "wait 1", "click 牌库", "look"), "PaikuContainer");
             Assert.Equal(11, Play.Count(deck, "<cards/"));
             Assert.Contains(card, deck);
             Assert.Contains("row 14  pulsing", play.Do("click 牌库", "click 出发", "wait 1", "look"));
@@ -101,7 +99,7 @@ namespace Tests
                 Assert.Contains($"\"{int.Parse(life.Groups[1].Value) + 10}/{int.Parse(life.Groups[2].Value) + 10}\"", trained);
             }
             else Assert.Contains("\"英雄获得 2 点基础伤害\"", trained);
-            Assert.DoesNotContain("提升英雄体质", Section(trained, "Duihuakuang"));
+            Assert.DoesNotContain("提升英雄体质", Play.Section(trained, "Duihuakuang"));
             play.NoErrors();
         }
     }

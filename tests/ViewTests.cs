@@ -5,8 +5,6 @@ namespace Tests
 {
     public class ViewTests
     {
-        static string Section(string screen, string panel) => Regex.Match(screen, "-- " + panel + " --\\n((?:  [^\\n]*\\n)*)").Value;
-
         [Fact]
         public void PilesDeckBackpackAndCardGridOpenAndClose()
         {
@@ -15,7 +13,7 @@ namespace Tests
             var fight = play.Enter();
             Assert.DoesNotContain("-- XiaoHaoQu --", fight);
             var draw = play.Do("click 抽牌堆", "look");
-            Assert.Equal(6, Play.Count(Section(draw, "ChouPaiQu"), "<cards/"));
+            Assert.Equal(6, Play.Count(Play.Section(draw, "ChouPaiQu"), "<cards/"));
             var discard = play.Do("click 弃牌堆", "look");
             Assert.Contains("-- QiPaiQu --", discard);
             Assert.DoesNotContain("-- ChouPaiQu --", discard);
@@ -23,13 +21,13 @@ namespace Tests
             Assert.Contains("-- XiaoHaoQu --", exhaust);
             Assert.DoesNotContain("-- QiPaiQu --", exhaust);
             Assert.DoesNotContain("-- XiaoHaoQu --", play.Do("click 消耗堆", "look"));
-            Assert.DoesNotContain("<cards/", Section(play.Do("click 手牌", "look"), "ShouPaiQu"));
-            Assert.Equal(4, Play.Count(Section(play.Do("click 手牌", "look"), "ShouPaiQu"), "<cards/"));
-            Assert.Equal(10, Play.Count(Section(play.Do("click 牌库", "look"), "PaikuContainer"), "<cards/"));
+            Assert.DoesNotContain("<cards/", Play.Section(play.Do("click 手牌", "look"), "ShouPaiQu"));
+            Assert.Equal(4, Play.Count(Play.Section(play.Do("click 手牌", "look"), "ShouPaiQu"), "<cards/"));
+            Assert.Equal(10, Play.Count(Play.Section(play.Do("click 牌库", "look"), "PaikuContainer"), "<cards/"));
             Assert.DoesNotContain("-- PaikuContainer --", play.Do("click 牌库", "look"));
             Assert.Contains("-- BeibaoPanelContainer --", play.Do("click 背包", "look"));
             Assert.DoesNotContain("-- BeibaoPanelContainer --", play.Do("click 背包", "look"));
-            var grid = Section(play.Do("click 卡池", "look"), "CardPanel");
+            var grid = Play.Section(play.Do("click 卡池", "look"), "CardPanel");
             Assert.Equal(10, Play.Count(grid, "<cards/"));
             Assert.DoesNotContain("-- CardPanel --", play.Do("click 关闭", "look"));
             play.NoErrors();
@@ -60,7 +58,7 @@ namespace Tests
             Assert.Contains("\"50\"", dialog);
             Assert.Contains("\"85/85\"", dialog);
             Assert.Contains("\"0/4\"", dialog);
-            Assert.Equal(8, Play.Count(Section(play.Do("click 牌库", "look"), "PaikuContainer"), "<cards/"));
+            Assert.Equal(8, Play.Count(Play.Section(play.Do("click 牌库", "look"), "PaikuContainer"), "<cards/"));
             play.Do("click 牌库", "click 士兵", "click 开始游戏", "wait 1");
             var map = play.NewGame();
             Assert.Equal(4, Play.Count(map, "row 19  pulsing"));
@@ -90,8 +88,7 @@ namespace Tests
             var play = new Play(1);
             play.NewGame();
             play.Enter();
-            string screen = "";
-            for (int turn = 0; turn < 20 && !screen.Contains("-- GameOverPanel --"); turn++) screen = play.EndTurn();
+            play.Lose();
             Assert.StartsWith("-- ZhuCaidan --", play.Do("click 主菜单", "wait 2", "look"));
             AssertFreshGame(play);
             var fight = play.Enter();
