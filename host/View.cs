@@ -47,17 +47,20 @@ namespace Host
             {
                 var slots = string.Join(" ", u.stateList.zhuangbeiListKuang.Where(k => k && k.activeInHierarchy)
                     .Select(k => "[" + SpriteOf(k.GetComponentsInChildren<Image>(false).Last().gameObject) + "]"));
+                var states = (u.stateList.stateList ?? new List<StateItem>()).Where(s => s && s.gameObject.activeInHierarchy).ToList();
                 var line = (u.teamN == 0 ? "enemy " : "ours ") + u.CNname + " " + (u.xuetiao ? u.xuetiao.xueInfo.text : "")
+                    + (states.Count > 0 ? "  states: " + string.Join(" ", states.Select(State)) : "")
                     + (slots.Length > 0 ? "  equipment: " + slots : "") + (u.isAlive ? "" : "  (dead)");
                 Add(items, u.gameObject, line, new[] { u.CNname }, output);
-                foreach (var state in (u.stateList.stateList ?? new List<StateItem>()).Where(s => s && s.gameObject.activeInHierarchy))
-                    Add(items, state.gameObject, "   state " + state.stateName + " " + state.stateNumber.GetComponent<Text>().text, new[] { state.stateName }, output);
+                foreach (var state in states) Add(items, state.gameObject, "   state " + State(state), new[] { state.stateName }, output);
                 var intent = u.stateList.yuBei;
                 if (intent && intent.gameObject.activeInHierarchy)
                     Add(items, intent.gameObject, "   intent " + SpriteOf(intent.gameObject) + " " + u.stateList.YuBeiNumber.text, new string[0], output);
             }
             return items;
         }
+
+        static string State(StateItem s) => s.stateName + " " + s.stateNumber.GetComponent<Text>().text;
 
         static IEnumerable<Transform> Children(Transform t) => Enumerable.Range(0, t.childCount).Select(t.GetChild);
 

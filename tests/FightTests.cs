@@ -53,11 +53,11 @@ namespace Tests
                 if (shielded)
                 {
                     play.Do("drag " + play.Item("cards/Wuzhuang") + " " + play.Item("ours 士兵"), "wait 1");
-                    Assert.Matches("ours 士兵 85/85[^\\n]*\\n  \\[\\d+\\]    state 盾 4", play.Look());
+                    Assert.Contains("ours 士兵 85/85  states: 盾 4", play.Look());
                 }
                 play.EndTurn();
                 var after = play.EndTurn();
-                Assert.DoesNotMatch("ours 士兵 85/85[^\\n]*\\n  \\[\\d+\\]    state 盾 4", after);
+                Assert.DoesNotContain("ours 士兵 85/85  states: 盾 4", after);
                 play.NoErrors();
                 return int.Parse(Regex.Match(after, "ours 士兵 (\\d+)/85").Groups[1].Value);
             }
