@@ -113,18 +113,6 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 
-        public T GetComponentInChildren<T>()
-        {
-            var own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (var child in transform.children)
-            {
-                var found = child.gameObject.GetComponentInChildren<T>();
-                if (found != null) return found;
-            }
-            return default;
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             if (!includeInactive && !activeInHierarchy) return new T[0];
@@ -154,8 +142,6 @@ namespace UnityEngine
         public override string name { get => go.name; set => go.name = value; }
 
         public T GetComponent<T>() => go.GetComponent<T>();
-
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
     }
 
     public class Behaviour : Component
