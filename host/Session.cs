@@ -62,7 +62,9 @@ namespace Host
                     Play(0.5f);
                     output.AppendLine("(holding " + Arg(1) + ")");
                     shown = View.Scan(output);
+                    // Releasing over the same object is a click too, as in Unity's event system.
                     Send<IPointerUpHandler>(target, h => h.OnPointerUp(Pointer(at)));
+                    Send<IPointerClickHandler>(target, h => h.OnPointerClick(Pointer(at)));
                     Play(Frame);
                     break;
                 case "hover":
