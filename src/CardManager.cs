@@ -918,6 +918,7 @@ public class CardManager : ScriptableObject
                     {
 
                         NextHuiHe();
+                        return;
                     }
 
                 }
