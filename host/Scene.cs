@@ -87,6 +87,20 @@ namespace Host
             choose.text = Label("Text", choose.transform, "");
             Btn("确定", choose.transform, new Vector2(0, -300), cm.ChehuiDoSomething);
 
+            // The fight's controls, under the dialog and the map.
+            var battle = Go("BattleUI", c, Vector2.zero, true).transform;
+            var energy = Go("Nengliang", battle, new Vector2(-800, -300), true);
+            Label("Caption", energy.transform, "能量");
+            Go("NlbText", energy.transform, Vector2.zero, true, typeof(Text), typeof(NlbText));
+            var round = Go("HuiheBan", battle, new Vector2(0, 400), true).AddComponent<HuiheBan>();
+            round.shuzhi = Label("Shuzhi", round.transform, "");
+            var next = Go("TestNext", battle, new Vector2(800, -200), true, typeof(Image)).AddComponent<TestNext>();
+            Btn(next.gameObject, "结束回合", cm.NextHuiHe);
+            Btn(Go("ChouPaiKuButton", battle, new Vector2(-850, -450), true, typeof(Image), typeof(ChouPaiKuButton)), "抽牌堆", draw.OpenAndClose);
+            Btn(Go("QiPaiKuButton", battle, new Vector2(850, -450), true, typeof(Image), typeof(QiPaiKuButton)), "弃牌堆", discard.OpenAndClose);
+            Btn("消耗堆", battle, new Vector2(850, -350), exhaust.OpenAndClose);
+            Btn("手牌", battle, new Vector2(-850, -350), hand.OpenAndClose);
+
             // The dialog and the panels that open over it.
             var huabu = Panel<Huabu>("Huabu", c, Hidden, 1920, 1080);
             Panel<Duihuakuang>("Duihuakuang", c, Hidden, 1200, 300).showPosition = new Vector2(0, -300);
@@ -125,7 +139,7 @@ namespace Host
             delete.queren = Btn("确认删除", delete.transform, new Vector2(-150, -100), delete.Qurenren);
             delete.quxiao = Btn("取消", delete.transform, new Vector2(150, -100), delete.Quxiao);
 
-            // The bar along the top and the buttons along the bottom.
+            // The bar along the top, over everything but the menus.
             var hud = Go("HUD", c, Vector2.zero, true).transform;
             var gold = Go("JinbiUI", hud, new Vector2(-800, 500), true).AddComponent<JinbiUI>();
             Label("Caption", gold.transform, "金币");
@@ -137,25 +151,14 @@ namespace Host
             Label("Caption", life.transform, "生命");
             life.xue = Img("Xue", life.transform, Vector2.zero);
             life.xueInfo = Number("XueInfo", life.transform);
-            var energy = Go("Nengliang", hud, new Vector2(-800, -300), true);
-            Label("Caption", energy.transform, "能量");
-            Go("NlbText", energy.transform, Vector2.zero, true, typeof(Text), typeof(NlbText));
-            var round = Go("HuiheBan", hud, new Vector2(0, 500), true).AddComponent<HuiheBan>();
-            round.shuzhi = Label("Shuzhi", round.transform, "");
             var removal = Go("Chupai", hud, new Vector2(200, 500), true).AddComponent<Chupai>();
             Label("Caption", removal.transform, "移除");
             removal.number = Label("Number", removal.transform, "0");
-            var next = Go("TestNext", hud, new Vector2(800, -200), true, typeof(Image)).AddComponent<TestNext>();
-            Btn(next.gameObject, "结束回合", cm.NextHuiHe);
             Btn("地图", hud, new Vector2(500, 500), cm.HideMap);
             Btn(Go("BeibaoButton", hud, new Vector2(600, 500), true, typeof(Image), typeof(BeibaoButton)), "背包", cm.Beibaoshow);
             Btn("牌库", hud, new Vector2(700, 500), pkq.ShowAndClose);
             Btn("卡池", hud, new Vector2(800, 500), cardPanel.OpanPanel);
             Btn("设置", hud, new Vector2(900, 500), cm.Settings);
-            Btn(Go("ChouPaiKuButton", hud, new Vector2(-850, -450), true, typeof(Image), typeof(ChouPaiKuButton)), "抽牌堆", draw.OpenAndClose);
-            Btn(Go("QiPaiKuButton", hud, new Vector2(850, -450), true, typeof(Image), typeof(QiPaiKuButton)), "弃牌堆", discard.OpenAndClose);
-            Btn("消耗堆", hud, new Vector2(850, -350), exhaust.OpenAndClose);
-            Btn("手牌", hud, new Vector2(-850, -350), hand.OpenAndClose);
 
             // Back arrow, banners, game over, settings, the main menu, the flash and the info panel on top.
             var back = Go("Fanhuijian", c, new Vector2(1900, -360), true, typeof(Image)).AddComponent<Fanhuijian>();

@@ -905,9 +905,9 @@ public class CardManager : ScriptableObject
                 else
                 {
                     // A dead unit hands its turn straight to the next one, and roleTurn skips past
-                    // both. If there is no next unit, the call recurses, which reaches the
-                    // player's turn once roleTurn is null.
-                    if (na != null)
+                    // both. If there is no next unit, or its death won the fight, the call recurses,
+                    // which reaches the player's turn once roleTurn is null.
+                    if (na != null && fighting)
                     {
                         na.characterManager.ActByTurn();
                         roleTurn = na.nextCharater;
@@ -924,7 +924,8 @@ public class CardManager : ScriptableObject
                 }
 
 
-                roleTurn = roleTurn.nextCharater;
+                // An action that wins the fight at once has already cleared roleTurn.
+                roleTurn = roleTurn?.nextCharater;
             }
         }
     }

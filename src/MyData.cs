@@ -105,7 +105,8 @@ public class MyData{
                 //游戏结束
                 cm.doSomethingPanel.Hide();
                 cm.gameOverPanel.Show();
-                // As at a victory, no unit takes another turn once the game is over.
+                // As at a victory, the fight is over and no unit takes another turn.
+                cm.fighting = false;
                 cm.roleTurn = null;
                 //经验结算
                 cm.gameOverPanel.jingyan.text = "经验:" + cm.commonNowExp + "+" + cm.thistimeExp + "/" + cm.commonExp;
