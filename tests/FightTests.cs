@@ -67,6 +67,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ASummonNeedsFreePopulation()
+        {
+            var play = new Play(31);
+            Assert.Contains("\"3/4\"", play.Replay("to-full-population"));
+            var screen = play.Do("drag " + play.Item("cards/huoqiangshou") + " 960,700", "wait 0.25", "look");
+            Assert.Contains("\"人口不足\"", screen);
+            Assert.Contains("\"3/4\"", screen);
+            Assert.Contains("<cards/huoqiangshou>", Play.Section(screen, "ShouPaiQu"));
+            play.NoErrors();
+        }
+
+        [Fact]
         public void ACardThatExhaustsCardsWaitsForEnoughPicks()
         {
             var play = new Play(28);

@@ -34,6 +34,14 @@ namespace Tests
             return m.Groups[1].Value;
         }
 
+        /// <summary>Plays a recorded game from tests/data, one command a line; returns what the last line printed.</summary>
+        public string Replay(string name)
+        {
+            string last = "";
+            foreach (var line in File.ReadLines(Path.Combine(AppContext.BaseDirectory, "data", name + ".txt"))) last = Do(line);
+            return last;
+        }
+
         /// <summary>Starts a new game as the soldier, takes the given starting reward (the first offered if none)
         /// and sets out: returns the map.</summary>
         public string NewGame(string reward = null)

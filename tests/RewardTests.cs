@@ -88,6 +88,28 @@ namespace Tests
         }
 
         [Fact]
+        public void AChestRelicTakesEffectAndGoesToTheBackpack()
+        {
+            var play = new Play(59);
+            var chest = play.Replay("to-first-chest");
+            Assert.Contains("<baoxiangbu>", chest);
+            Assert.Matches("\"打开宝箱\"\n.*\"出发\"\n$", Play.Section(chest, "Duihuakuang"));
+            var offer = play.Do("click 打开宝箱", "wait 1", "look");
+            Assert.Matches("^[^\n]*\n  \\[\\d+\\] <BaseButtonImage/jvmoxinzang>\n$", Play.Section(offer, "BaoWuQu"));
+            var info = play.Do("press " + play.Item("jvmoxinzang"));
+            Assert.Contains("-- InfoPanel --\n  \"巨魔心脏 / 提升15生命值和1生命回复/回合\"", info);
+            var life = Regex.Match(play.Look(), "\"生命\"\\n  \"(\\d+)/(\\d+)\"");
+            Assert.Contains("jvmoxinzang", Play.Section(play.Look(), "BaoWuQu"));
+            var taken = play.Do("click " + play.Item("jvmoxinzang"), "wait 1", "look");
+            Assert.Contains($"\"{life.Groups[1].Value}/{int.Parse(life.Groups[2].Value) + 15}\"", taken);
+            Assert.DoesNotContain("jvmoxinzang", Play.Section(taken, "BaoWuQu"));
+            var bag = play.Do("click 背包", "look");
+            Assert.Contains("<BaseButtonImage/jvmoxinzang>", Play.Section(bag, "BeibaoPanelContainer"));
+            Assert.Contains("\"巨魔心脏 / 提升15生命值和1生命回复/回合\"", play.Do("press " + play.Item("jvmoxinzang")));
+            play.NoErrors();
+        }
+
+        [Fact]
         public void HeroTrainingRaisesLifeOrDamage()
         {
             var play = AfterFirstFight(2);
