@@ -12,7 +12,6 @@ namespace Host
     sealed class Item
     {
         public GameObject go;
-        public string text;
         public string[] words;
     }
 
@@ -138,7 +137,7 @@ namespace Host
 
         static void Add(List<Item> items, GameObject go, string text, string[] words, StringBuilder output)
         {
-            items.Add(new Item { go = go, text = text, words = words });
+            items.Add(new Item { go = go, words = words });
             output?.AppendLine("  [" + items.Count + "] " + text);
         }
     }
