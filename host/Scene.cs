@@ -102,7 +102,7 @@ namespace Host
             Btn("手牌", battle, new Vector2(-850, -350), hand.OpenAndClose);
 
             // The dialog and the panels that open over it.
-            var huabu = Panel<Huabu>("Huabu", c, Hidden, 1920, 1080);
+            Panel<Huabu>("Huabu", c, Hidden, 1920, 1080);
             Panel<Duihuakuang>("Duihuakuang", c, Hidden, 1200, 300).showPosition = new Vector2(0, -300);
             Panel<XuanPaiQu>("XuanPaiQu", c, Hidden, 1600, 700);
             Panel<BaoWuQu>("BaoWuQu", c, Hidden, 1600, 700);
