@@ -81,10 +81,7 @@ namespace Tests
         [Fact]
         public void ACardThatExhaustsCardsWaitsForEnoughPicks()
         {
-            var play = new Play(28);
-            play.NewGame();
-            play.Enter();
-            play.WinFight();
+            var play = Play.AfterFirstFight(28);
             play.Do("click 选牌", "wait 1");
             play.Do("click " + play.Item("cards/Pojunchongfeng"), "click 启程", "wait 1");
             var screen = play.Enter();

@@ -34,6 +34,17 @@ namespace Tests
             return m.Groups[1].Value;
         }
 
+        /// <summary>A new game whose first fight has just been won: the reward dialog is up.</summary>
+        public static Play AfterFirstFight(int seed)
+        {
+            var play = new Play(seed);
+            play.NewGame();
+            play.Enter();
+            play.WinFight();
+            play.Do("wait 1");
+            return play;
+        }
+
         /// <summary>Plays a recorded game from tests/data, one command a line; returns what the last line printed.</summary>
         public string Replay(string name)
         {

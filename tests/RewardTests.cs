@@ -5,20 +5,10 @@ namespace Tests
 {
     public class RewardTests
     {
-        static Play AfterFirstFight(int seed)
-        {
-            var play = new Play(seed);
-            play.NewGame();
-            play.Enter();
-            play.WinFight();
-            play.Do("wait 1");
-            return play;
-        }
-
         [Fact]
         public void FightRewardsGiveGoldACardAndARemoval()
         {
-            var play = AfterFirstFight(1);
+            var play = Play.AfterFirstFight(1);
             int gold = int.Parse(Regex.Match(play.Look(), "\"金币\"\\n  \"(\\d+)\"").Groups[1].Value);
             var paid = play.Do("click 获得金币", "wait 0.5", "look");
             var banner = Regex.Match(paid, "\"获得 (\\d+) 金币\"");
@@ -54,7 +44,7 @@ namespace Tests
         [Fact]
         public void EachCardOfferKeepsItsOwnCardsWhenReopened()
         {
-            var play = AfterFirstFight(3);
+            var play = Play.AfterFirstFight(3);
             var cards = Play.Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
             play.Do("click 返回", "wait 1");
             var weapon = Play.Section(play.Do("click 发现一件武器", "wait 1", "look"), "XuanPaiQu");
@@ -112,7 +102,7 @@ namespace Tests
         [Fact]
         public void HeroTrainingRaisesLifeOrDamage()
         {
-            var play = AfterFirstFight(2);
+            var play = Play.AfterFirstFight(2);
             var life = Regex.Match(play.Look(), "\"生命\"\\n  \"(\\d+)/(\\d+)\"");
             var trained = play.Do("click 提升英雄体质", "wait 0.5", "look");
             if (trained.Contains("点生命上限"))
