@@ -47,9 +47,6 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var clone = Serialization.CloneHierarchy(go.transform, map);
             clone.gameObject.name = go.name + "(Clone)";
-            clone.localPosition = go.transform.localPosition;
-            clone.localScale = go.transform.localScale;
-            clone.localEulerAngles = go.transform.localEulerAngles;
             Serialization.CopyFields(map);
             EngineLoop.Activate(clone.gameObject);
             return map[original];
@@ -68,8 +65,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool awakened;
         bool _activeSelf = true;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name, params Type[] components)
         {
