@@ -30,7 +30,16 @@ namespace DG.Tweening
         /// <summary>Plays one loop on; returns the time left over when the loop ends, or -1.</summary>
         internal abstract float Run(float dt);
 
+        /// <summary>Back to the start of a loop, keeping the loops already played.</summary>
         internal abstract void Rewind();
+
+        /// <summary>Back to the very start, as when the sequence holding it plays again.</summary>
+        internal void Reset()
+        {
+            completedLoops = 0;
+            complete = false;
+            Rewind();
+        }
 
         internal float Update(float dt)
         {
@@ -92,12 +101,7 @@ namespace DG.Tweening
             return -1;
         }
 
-        internal override void Rewind()
-        {
-            elapsed = 0;
-            completedLoops = 0;
-            complete = false;
-        }
+        internal override void Rewind() => elapsed = 0;
     }
 
     public sealed class Sequence : Tween
@@ -126,9 +130,7 @@ namespace DG.Tweening
         internal override void Rewind()
         {
             index = 0;
-            completedLoops = 0;
-            complete = false;
-            foreach (var item in items) item.Rewind();
+            foreach (var item in items) item.Reset();
         }
     }
 
