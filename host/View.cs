@@ -88,29 +88,26 @@ namespace Host
                     words.Select(w => w.Trim('<', '>')).Append(t.gameObject.name).ToArray(), output);
                 folded = true;
             }
-            else if (!folded) Own(t, null, output);
+            else if (!folded) foreach (var w in Own(t)) output?.AppendLine("  " + Show(w));
             foreach (var child in Children(t).Where(ch => ch.gameObject.activeInHierarchy))
                 Visit(child, items, output, folded);
         }
 
         static string Show(string word) => word.StartsWith("<") ? word : "\"" + word + "\"";
 
-        static void Own(Transform t, List<string> words, StringBuilder output)
+        /// <summary>An object's own sprite name and text.</summary>
+        static IEnumerable<string> Own(Transform t)
         {
             var sprite = SpriteOf(t.gameObject);
             var text = Rendered(t.GetComponent<Text>()?.text);
-            foreach (var w in new[] { sprite == null ? null : "<" + sprite + ">", string.IsNullOrEmpty(text) ? null : text })
-                if (w != null)
-                {
-                    words?.Add(w);
-                    if (words == null) output?.AppendLine("  " + Show(w));
-                }
+            if (sprite != null) yield return "<" + sprite + ">";
+            if (!string.IsNullOrEmpty(text)) yield return text;
         }
 
         /// <summary>The texts and sprite names of an object and of its children that are not items of their own.</summary>
         static void Collect(Transform t, List<string> words)
         {
-            Own(t, words, null);
+            words.AddRange(Own(t));
             foreach (var child in Children(t).Where(ch => ch.gameObject.activeInHierarchy && !Pointable(ch.gameObject)))
                 Collect(child, words);
         }
