@@ -143,10 +143,6 @@ namespace Tests
 
         public static int Count(string screen, string word) => Regex.Matches(screen, Regex.Escape(word)).Count;
 
-        public void NoErrors()
-        {
-            System.IO.File.WriteAllText("/tmp/errors.txt", errors.ToString());
-            Assert.Equal("", errors.ToString());
-        }
+        public void NoErrors() => Assert.Equal("", errors.ToString());
     }
 }
