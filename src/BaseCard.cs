@@ -5406,8 +5406,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardPojunchongfeng(Character c)
     {
-        BaseCard.cm.SelectCardSToDoSomething("Xiaohao", true, 1, "shoupaiqu");
         this.DelayZhuru(c);
+        BaseCard.cm.SelectCardSToDoSomething("Xiaohao", true, 1, "shoupaiqu");
     }
 
     public void CardPojunchongfengDelay(Character c)

@@ -250,8 +250,7 @@ public class BaseDuihuaButton : BaseButtonImage {
 
 
    public void YingxiongRandomQianghua(){
-       // Range(1,3) returns only 1 or 2, so the energy branch is never taken.
-       int sj= UnityEngine.Random.Range(1,3);
+       int sj= UnityEngine.Random.Range(0,3);
        if(sj==0){
            cm.addJichunengliang+=1;
            cm.quanpingPanel.DuanzanShow("初始能量+ "+1,1.1f,null,0.8f);
@@ -304,7 +303,7 @@ public class BaseDuihuaButton : BaseButtonImage {
 
     public void ShengminghuoFun(){
        
-        cm.jieshuHuifu+=6;
+        cm.jieshuHuifu+=9;
         KaishizhengchengFun();
     }
 

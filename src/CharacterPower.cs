@@ -76,9 +76,9 @@ public class CharacterPower
     {
         int damage = ((int[])((object[])args)[0])[0];
         String[] teshuZhongji = { "CardFun", "BeforeMyTurn", "AfterMyTurn" };
-        // Adds a power state from the current power value with a duration of -1, listing the
+        // Adds a power state of the given amount with a duration of -1, listing the
         // events that state reacts to.
-        c.stateDataList.Add(new StateDataItem("力量", c.power, -1, 0, c, teshuZhongji));
+        c.stateDataList.Add(new StateDataItem("力量", damage, -1, 0, c, teshuZhongji));
     }
 
     public void DuxingShanghaiFun(System.Object args)

@@ -92,6 +92,7 @@ public class EnemyDataItem
         list.Add(EasyAddEnemy(new string[] { "zhongzhuangxiyi", "xiyifuzhu" }));
 
         list.Add(EasyAddEnemy(new string[] { "daxiyi", "xiaoxiyi" }));
+        list.Add(EasyAddEnemy(new string[] { "daxiyi", "xiaoxiyi" }));
 
         jingyingList.Add(EasyAddEnemy(new string[] { "tuniu","tuniu" }));
         jingyingList.Add(EasyAddEnemy(new string[] { "xiaoxiyi","xiaoxiyi", "xiaoxiyi", "gouzi" }));
