@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -69,19 +70,19 @@ namespace Tests
         [Fact]
         public void ASummonNeedsFreePopulation()
         {
-            var play = new Play(31);
-            Assert.Contains("\"3/4\"", play.Replay("to-full-population"));
-            var screen = play.Do("drag " + play.Item("cards/huoqiangshou") + " 960,700", "wait 0.25", "look");
+            var play = new Play(126);
+            Assert.Contains("\"4/4\"", play.Replay("to-full-population"));
+            var screen = play.Do("drag " + play.Item("cards/kuangzhanshi") + " 960,700", "wait 0.25", "look");
             Assert.Contains("\"人口不足\"", screen);
-            Assert.Contains("\"3/4\"", screen);
-            Assert.Contains("<cards/huoqiangshou>", Play.Section(screen, "ShouPaiQu"));
+            Assert.Contains("\"4/4\"", screen);
+            Assert.Contains("<cards/kuangzhanshi>", Play.Section(screen, "ShouPaiQu"));
             play.NoErrors();
         }
 
         [Fact]
         public void ACardThatExhaustsCardsWaitsForEnoughPicks()
         {
-            var play = Play.AfterFirstFight(28);
+            var play = Play.AfterFirstFight(14);
             play.Do("click 选牌", "wait 1");
             play.Do("click " + play.Item("cards/Pojunchongfeng"), "click 启程", "wait 1");
             var screen = play.Enter();
@@ -103,9 +104,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ACardThatExhaustsCardsHitsWhenItIsTheLastInHand()
+        {
+            var play = Play.AfterFirstFight(9);
+            play.Do("click 选牌", "wait 1");
+            play.Do("click " + play.Item("cards/Pojunchongfeng"), "click 启程", "wait 1");
+            var screen = play.Enter();
+            for (int turn = 0; turn < 12; turn++)
+            {
+                var hand = Regex.Matches(Play.Section(screen, "ShouPaiQu"), "<cards/(\\w+)>(?: \"[^\"\\d][^\"]*\")? \"(\\d+)\"");
+                if (hand.Any(c => c.Groups[1].Value == "Pojunchongfeng") && hand.All(c => c.Groups[1].Value != "Nianye")
+                    && hand.Sum(c => int.Parse(c.Groups[2].Value)) <= Play.Energy(screen)) break;
+                screen = play.EndTurn();
+            }
+            foreach (var card in new[] { "dagongzai", "Wuzhuang", "Changguidaji", "Guao" })
+                while (screen.Contains("<cards/" + card + ">"))
+                    screen = play.Do("drag " + play.Item("cards/" + card) + " " + (card == "dagongzai" ? "960,700" : play.Item(card == "Wuzhuang" ? "ours 士兵" : "enemy ")), "wait 1.5", "look");
+            Assert.Equal(1, Play.Count(Play.Section(screen, "ShouPaiQu"), "<cards/"));
+            int before = EnemyLife(screen);
+            var after = play.Do("drag " + play.Item("cards/Pojunchongfeng") + " " + play.Item("enemy "), "wait 1.5", "look");
+            Assert.DoesNotContain("-- DoSomethingPanel --", after);
+            Assert.True(EnemyLife(after) < before);
+            play.NoErrors();
+        }
+
+        [Fact]
         public void EquipmentGoesOnlyIntoAFreeSlot()
         {
-            var play = new Play(18);
+            var play = new Play(34);
             play.NewGame();
             for (int fight = 0; fight < 2; fight++)
             {

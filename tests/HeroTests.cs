@@ -30,6 +30,20 @@ namespace Tests
             play.NoErrors();
         }
 
+        [Fact]
+        public void TheHealingRewardHealsNinePointsAtTheNextFight()
+        {
+            var play = new Play(2);
+            play.NewGame("战斗开始回复9点生命");
+            play.Enter();
+            var life = Regex.Match(play.WinFight(), "\"生命\"\n  \"(\\d+)/(\\d+)\"");
+            int now = int.Parse(life.Groups[1].Value), max = int.Parse(life.Groups[2].Value);
+            Assert.True(now + 6 < max);
+            play.Do("click 启程", "wait 1");
+            Assert.Contains($"ours 士兵 {System.Math.Min(now + 9, max)}/{max}", play.Enter());
+            play.NoErrors();
+        }
+
         [Theory]
         [InlineData(3, "所有单位提升6点生命上限", "ours 士兵 91/91  equipment: \\[\\]$")]
         [InlineData(2, "英雄获得1额外装备槽", "ours 士兵 85/85  equipment: \\[\\] \\[\\]$")]

@@ -86,14 +86,14 @@ namespace Tests
             return map;
         }
 
-        /// <summary>Ends the turn and waits until it is the player's turn again, or the fight is over.</summary>
+        /// <summary>Ends the turn and waits until it is the player's turn again with the hand drawn, or the fight is over.</summary>
         public string EndTurn()
         {
             Do("click 结束回合");
             for (int i = 0; i < 30; i++)
             {
                 var screen = Do("wait 1", "look");
-                if (screen.Contains("\"结束回合\"") || screen.Contains("\"启程\"") || screen.Contains("-- GameOverPanel --")) return screen;
+                if (screen.Contains("\"结束回合\"") && screen.Contains("-- ShouPaiQu --") || screen.Contains("\"启程\"") || screen.Contains("-- GameOverPanel --")) return screen;
             }
             return Look();
         }

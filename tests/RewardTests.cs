@@ -44,7 +44,7 @@ namespace Tests
         [Fact]
         public void EachCardOfferKeepsItsOwnCardsWhenReopened()
         {
-            var play = Play.AfterFirstFight(3);
+            var play = Play.AfterFirstFight(2);
             var cards = Play.Section(play.Do("click 选牌", "wait 1", "look"), "XuanPaiQu");
             play.Do("click 返回", "wait 1");
             var weapon = Play.Section(play.Do("click 发现一件武器", "wait 1", "look"), "XuanPaiQu");
@@ -60,7 +60,7 @@ namespace Tests
         [Fact]
         public void TheShopOffersThreeRecruitsForTheDeck()
         {
-            var play = new Play(30);
+            var play = new Play(2);
             play.SturdyGame();
             play.TravelToShopOrChest();
             var shop = play.Do("click " + play.Item("shangdian>.*pulsing"), "wait 2", "look");
@@ -100,18 +100,14 @@ namespace Tests
         }
 
         [Fact]
-        public void HeroTrainingRaisesLifeOrDamage()
+        public void HeroTrainingCanRaiseTheStartingEnergy()
         {
-            var play = Play.AfterFirstFight(2);
-            var life = Regex.Match(play.Look(), "\"生命\"\\n  \"(\\d+)/(\\d+)\"");
+            var play = Play.AfterFirstFight(33);
             var trained = play.Do("click 提升英雄体质", "wait 0.5", "look");
-            if (trained.Contains("点生命上限"))
-            {
-                Assert.Contains("\"英雄获得 10 点生命上限\"", trained);
-                Assert.Contains($"\"{int.Parse(life.Groups[1].Value) + 10}/{int.Parse(life.Groups[2].Value) + 10}\"", trained);
-            }
-            else Assert.Contains("\"英雄获得 2 点基础伤害\"", trained);
+            Assert.Contains("\"初始能量+ 1\"", trained);
             Assert.DoesNotContain("提升英雄体质", Play.Section(trained, "Duihuakuang"));
+            play.Do("click 启程", "wait 1");
+            Assert.Equal(3, Play.Energy(play.Enter()));
             play.NoErrors();
         }
     }
