@@ -83,9 +83,7 @@ namespace Tests
         public void ACardThatExhaustsCardsWaitsForEnoughPicks()
         {
             var play = Play.AfterFirstFight(14);
-            play.Do("click 选牌", "wait 1");
-            play.Do("click " + play.Item("cards/Pojunchongfeng"), "click 启程", "wait 1");
-            var screen = play.Enter();
+            var screen = EnterWithPojunchongfeng(play);
             for (int turn = 0; turn < 8 && !(screen.Contains("<cards/Pojunchongfeng>") && Play.Energy(screen) >= 2); turn++)
                 screen = play.EndTurn();
             var prompt = play.Do("drag " + play.Item("cards/Pojunchongfeng") + " " + play.Item("enemy"), "wait 0.5", "look");
@@ -107,9 +105,7 @@ namespace Tests
         public void ACardThatExhaustsCardsHitsWhenItIsTheLastInHand()
         {
             var play = Play.AfterFirstFight(9);
-            play.Do("click 选牌", "wait 1");
-            play.Do("click " + play.Item("cards/Pojunchongfeng"), "click 启程", "wait 1");
-            var screen = play.Enter();
+            var screen = EnterWithPojunchongfeng(play);
             for (int turn = 0; turn < 12; turn++)
             {
                 var hand = Regex.Matches(Play.Section(screen, "ShouPaiQu"), "<cards/(\\w+)>(?: \"[^\"\\d][^\"]*\")? \"(\\d+)\"");
@@ -157,6 +153,14 @@ namespace Tests
             Assert.Contains("\"已达装备上限\"", screen);
             Assert.Contains("<cards/Wuqi", Play.Section(screen, "ShouPaiQu"));
             play.NoErrors();
+        }
+
+        /// <summary>Takes 残忍爪击 from the reward's card offer and enters the next fight; returns its screen.</summary>
+        static string EnterWithPojunchongfeng(Play play)
+        {
+            play.Do("click 选牌", "wait 1");
+            play.Do("click " + play.Item("cards/Pojunchongfeng"), "click 启程", "wait 1");
+            return play.Enter();
         }
 
         /// <summary>The enemies' life and shields together.</summary>
