@@ -4340,8 +4340,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     {
         this.cardCost = 2;
         this.CardType = "attack";
-        this.cardTypeName = "横扫";
-        this.cardName = "";
+        this.cardTypeName = "攻击";
+        this.cardName = "横扫";
         this.cardClassName = "Hengsao";
         this.damage = new int[]
         {
@@ -5714,7 +5714,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardMengji(Character c)
     {
-        c.BeHit(this.damage[this.cardLevel - 1] + 200, BaseCard.cm.myCharacter, 0, 1f);
+        c.BeHit(this.damage[this.cardLevel - 1], BaseCard.cm.myCharacter, 0, 1f);
         if (c.nowLife > 0)
         {
             int byName = c.stateList.GetStateByName("脆弱");
@@ -5732,14 +5732,6 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                     "AfterMyTurn"
         };
         BaseCard.cm.myCharacter.stateDataList.Add(new StateDataItem("盾", this.dun[(this.cardLevel - 1) * 4], 1, 0, BaseCard.cm.myCharacter, endTimeType));
-        int byName = BaseCard.cm.myCharacter.stateList.GetStateByName("脆弱");
-        BaseCard.cm.myCharacter.stateList.SetState("脆弱", byName + 3);
-        int byName2 = BaseCard.cm.myCharacter.stateList.GetStateByName("毒");
-        BaseCard.cm.myCharacter.stateList.SetState("毒", byName2 + 3);
-        BaseCard.cm.myCharacter.stateDataList.Add(new StateDataItem("虚弱", 8, 1, 0, BaseCard.cm.myCharacter, endTimeType));
-        BaseCard.cm.myCharacter.stateDataList.Add(new StateDataItem("破甲", 8, 1, 0, BaseCard.cm.myCharacter, endTimeType));
-        BaseCard.cm.myCharacter.stateDataList.Add(new StateDataItem("防御", 8, 1, 0, BaseCard.cm.myCharacter, endTimeType));
-        BaseCard.cm.myCharacter.stateDataList.Add(new StateDataItem("力量", 2, 1, 0, BaseCard.cm.myCharacter, endTimeType));
         BaseCard.cm.myCharacter.stateList.RendList(BaseCard.cm.myCharacter, "CardFun");
     }
 
@@ -6498,9 +6490,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardMozhua(Character c)
     {
-        // Reads index cardLevel * 4, which is the level-2 value at level 1. The bonus is 0.3 ×
-        // life lost, truncated. Example: 8 + 0.3 × 25 = 15.5, which gives 15.
-        c.BeHit((int)((float)this.damage[this.cardLevel * 4] + (float)(BaseCard.cm.md.maxLife - BaseCard.cm.md.nowLife) * 0.3f), BaseCard.cm.myCharacter, 0, 1f);
+        // The bonus is 0.3 × life lost, truncated. Example: 8 + 0.3 × 25 = 15.5, which gives 15.
+        c.BeHit((int)((float)this.damage[(this.cardLevel - 1) * 4] + (float)(BaseCard.cm.md.maxLife - BaseCard.cm.md.nowLife) * 0.3f), BaseCard.cm.myCharacter, 0, 1f);
     }
 
     public void CardLaipaiInit()
@@ -6994,7 +6985,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         int num = 0;
         if (num == 0)
         {
-            num = this.damage[this.cardLevel - 1];
+            num = this.damage[(this.cardLevel - 1) * 4];
         }
         if (this.isZhixiang)
         {

@@ -273,7 +273,7 @@ public class CardManager : ScriptableObject
                 c.Mubiao.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1);
             }
         }
-        foreach (Character c in characterList)
+        foreach (Character c in myCharacterList)
         {
             if (c.isAlive)
             {

@@ -74,6 +74,7 @@ public class Character:MonoBehaviour
 	public string dieres="enemy/manone/manone4";
 	public int heroPower=0;
 	public bool isHero=false;
+	bool isFanshang=false;
 	public string attackXingshi="CommonAttack";
 
 	public bool isActing
@@ -333,7 +334,7 @@ public class Character:MonoBehaviour
 			// Each guard standing ahead of the target in the same list takes 35% of what is left,
 			// truncated. For example, 100 damage with two guards ahead leaves 65 after the first
 			// (35 taken) and 43 after the second (22 taken).
-			foreach (Character c1 in tpl)
+			foreach (Character c1 in tpl.ToArray())
 			{
 				if(!c1.Equals(xc))
 				{
@@ -415,13 +416,16 @@ public class Character:MonoBehaviour
 			xc.stateList.SubDun(houdunpai-damage);
 		}
 		// Reflect hits the attacker with this unit as source and runs even when the shield took
-		// everything. An attacker named "yingxiong" never receives it.
+		// everything. An attacker named "yingxiong" never receives it, and a reflected hit is not
+		// reflected again.
 		int fanshang=xc.stateList.GetStateByName("反伤");
-		if(fanshang>0)
+		if(fanshang>0&&!c.isFanshang)
 		{
 			if(!c.characterName.Equals("yingxiong"))
 			{
+				xc.isFanshang=true;
 				c.BeHit(fanshang,xc);
+				xc.isFanshang=false;
 			}
 		}
 	}
@@ -524,13 +528,13 @@ public class Character:MonoBehaviour
 		set
 		{
 			// Raising the maximum raises current life by the same amount. For example, 18/20
-			// raised to 25 becomes 23/25.
+			// raised to 25 becomes 23/25. Lowering it below current life brings life down to it.
 			if(value>=_maxLife)
 			{
 				_nowLife+=(value-_maxLife);
 			}else
 			{
-				if(value>nowLife)
+				if(nowLife>value)
 				{
 					nowLife=value;
 				}

@@ -555,8 +555,9 @@ public class CharacterManager
             list = cm.myCharacterList;
         }
         c.zhuangtai1 = "有盾";
-        // Jumps the script to slot 1 and refreshes the intent before granting the shield.
-        GoTo(1);
+        // Jumps the script to slot 0 and refreshes the intent before granting the shield; the
+        // step that follows every action then lands on slot 1.
+        GoTo(0);
         Character tar = getPoolOne(list);
         // Three times defense: defense 4 gives 12 shield to the lowest-health ally.
         int dun = (int)(Mathf.Round(c.defense * 3));
@@ -839,11 +840,11 @@ public class CharacterManager
         List<Character> list = null;
         if (c.teamN == 0)
         {
-            list = cm.myCharacterList;
+            list = cm.characterList;
         }
         else
         {
-            list = cm.characterList;
+            list = cm.myCharacterList;
         }
         if (list.ToArray().Length < 12)
         {
@@ -865,11 +866,11 @@ public class CharacterManager
         List<Character> list = null;
         if (c.teamN == 0)
         {
-            list = cm.myCharacterList;
+            list = cm.characterList;
         }
         else
         {
-            list = cm.characterList;
+            list = cm.myCharacterList;
         }
         if (list.ToArray().Length < 12)
         {

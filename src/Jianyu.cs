@@ -12,7 +12,6 @@ public class Jianyu : BaseCard
         cardName = "剑御";
         cardClassName = "Jianyu";
        
-        // The tooltip says 5 armour, but CardFun itself adds a shield state of 8 to the player.
         hujia = 5;
         cardInfo = "5护甲";
         cardInfoUI.text = cardInfo;
@@ -29,7 +28,7 @@ public class Jianyu : BaseCard
         string[] triggers = new string[] { "CardFun" };
         // The triggers list fixes when this state reacts; RendList then refreshes the state icons
         // for the CardFun event.
-        cm.myCharacter.stateDataList.Add(new StateDataItem("盾", 8, 1, 0, cm.myCharacter, triggers));
+        cm.myCharacter.stateDataList.Add(new StateDataItem("盾", hujia, 1, 0, cm.myCharacter, triggers));
         cm.myCharacter.stateList.RendList(cm.myCharacter, "CardFun");
     }
 

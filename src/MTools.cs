@@ -94,11 +94,11 @@ public class MTools
 		 List<T> resultList=new List<T>();
 		 int index=0;
 		 foreach(T t in middleList){
-		 	resultList.Add(t);
-		 	index+=1;
 		 	if(index==n){
 		 		return resultList;
 		 	}
+		 	resultList.Add(t);
+		 	index+=1;
 		 }
 		 return resultList;
 	}

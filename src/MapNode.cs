@@ -21,6 +21,7 @@ public class MapNode
         // before any node is built.
         mni = mp.getMapNodeUI();
         mni.mapNode = this;
+        this.nodeName = nodeName;
         if (nodeName.Equals("default") == true)
         {
             // Draws one entry at random from nodeTypeList, which InitTypeList must already have

@@ -35,7 +35,7 @@ public class MapPanel : MyCommonObject
         }
         else
         {
-            return cm.mapNodeUI;
+            return GameObject.Instantiate(cm.mapNodeUI);
         }
     }
 
@@ -156,18 +156,13 @@ public class MapPanel : MyCommonObject
                 else
                 {
                     // The row after a shop row fans out from the single shop node to all four
-                    // nodes.
+                    // nodes, each linked once.
                     if (i % 5 == 1 && i > 4)
                     {
 
-                        // The inner loop links all four nodes for every j, so the same links are
-                        // added four times.
-                        for (int t = 0; t < 4; t++)
-                        {
-                            Debug.Log(i + "  " + t + " " + mapData[i].Length + " " + mapData[i - 1].Length + " " + j);
-                            mapData[i][t].preNode.Add(mapData[i - 1][0]);
-                            mapData[i - 1][0].nextNode.Add(mapData[i][t]);
-                        }
+                        Debug.Log(i + "  " + mapData[i].Length + " " + mapData[i - 1].Length + " " + j);
+                        mapData[i][j].preNode.Add(mapData[i - 1][0]);
+                        mapData[i - 1][0].nextNode.Add(mapData[i][j]);
                     }
                     else if (i % 5 == 0 && i > 4)
                     {

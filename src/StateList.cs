@@ -403,10 +403,10 @@ public class StateList : MonoBehaviour
                 {
                     if (i.stateName.Equals("盾"))
                     {
-                        // Armor mastery adds 1 only to positive shield gains, then the owner's
-                        // armor bonus applies to every shield value, so 3 becomes 4 +
-                        // hujiajiacheng.
-                        if (number > 0)
+                        // Armor mastery adds 1 only to shield gains, then the owner's armor bonus
+                        // applies to the gain too, so a gain of 3 becomes 4 + hujiajiacheng. A
+                        // shield lowered or cleared gets neither.
+                        if (number > i.number)
                         {
                             number = number + 1;
                         }
@@ -415,7 +415,7 @@ public class StateList : MonoBehaviour
                 
                 if (yuBei != null 
                     && yuBei.c != null &&
-                    i.stateName.Equals("盾"))
+                    i.stateName.Equals("盾") && number > i.number)
                 {
                     number += yuBei.c.hujiajiacheng;
                 }
@@ -424,14 +424,7 @@ public class StateList : MonoBehaviour
                 if (number > 0)
                 {
                     i.number = number;
-                    
-                    if (!i.stateName.Equals("盾"))
-                    {
-                        yuBei.c.PlaySound("Music/" + i.stateName);  
-                    }
-                     
-                    cm.PlayTeXiaoSprite(i.stateName,
-                        yuBei.c.transform, Vector2.zero);
+                    // SetItem plays the state's sound and effect when the number rises.
                     SetItem(i.stateId, i.res, number, true);
                 }
                 else
@@ -452,8 +445,9 @@ public class StateList : MonoBehaviour
         var e = (StateItem) MTools.GetFieldFromString(this, "stateItem" + i);
         MTools.ChangeImage(e.gameObject, res);
         int oldNumber = int.Parse(e.stateNumber.GetComponent<Text>().text);
-        // Sound and effect play only on an increase, not on an equal or lower number.
-        if (number > oldNumber)
+        // Sound and effect play only on an increase, not on an equal or lower number, and only
+        // for a list that has an owner.
+        if (number > oldNumber && yuBei.c != null)
         {
             yuBei.c.PlaySound("Music/" + e.stateName);    
             cm.PlayTeXiaoSprite(e.stateName, yuBei.c.transform, Vector2.zero);

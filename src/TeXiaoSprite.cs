@@ -56,8 +56,7 @@ public class TeXiaoSprite : MonoBehaviour
     }
 
     /// <summary>
-    /// The second OnComplete replaces BeKill, so this object is not destroyed by the sequence; tc
-    /// runs after the move and the 0.1 s fade.
+    /// tc runs after the move and the 0.1 s fade, then this object is destroyed.
     /// </summary>
     public void BeGinShow(string name,Vector2 p1,Vector2 p2,float insTime,string weij,TweenCallback tc){
              transform.position=p1;
@@ -65,8 +64,8 @@ public class TeXiaoSprite : MonoBehaviour
             ani.SetTrigger(name);
             var move= transform.DOMove( p2,insTime);
             var remove=GetComponent<SpriteRenderer>().DOFade(0f,0.1f);
-            var  sq=DOTween.Sequence().OnComplete(BeKill);
-            sq.OnComplete(tc);
+            var  sq=DOTween.Sequence();
+            sq.OnComplete(()=>{ tc?.Invoke(); BeKill(); });
             sq.Append(move);
             sq.Append(remove);
         

@@ -68,6 +68,22 @@ namespace Tests
         }
 
         [Fact]
+        public void TheArmorBonusAddsToShieldGainsButNotToABrokenShield()
+        {
+            var play = Play.AfterFirstFight(2);
+            play.Do("click 发现一件武器", "wait 1");
+            play.Do("click " + play.Item("cards/WuqiYongbinghujia"), "click 启程", "wait 1");
+            play.Enter();
+            play.Do("drag " + play.Item("cards/WuqiYongbinghujia") + " " + play.Item("ours 士兵"), "wait 1");
+            var shielded = play.Do("drag " + play.Item("cards/Wuzhuang") + " " + play.Item("ours 士兵"), "wait 1", "look");
+            Assert.Contains("ours 士兵 85/85  states: 盾 5  equipment: [cards/WuqiYongbinghujia]\n", shielded);
+            var hit = Regex.Match(play.EndTurn(), "ours 士兵 (\\d+)/85  (\\S+)");
+            Assert.True(int.Parse(hit.Groups[1].Value) < 85);
+            Assert.Equal("equipment:", hit.Groups[2].Value);
+            play.NoErrors();
+        }
+
+        [Fact]
         public void ASummonNeedsFreePopulation()
         {
             var play = new Play(126);
