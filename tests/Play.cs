@@ -79,7 +79,7 @@ namespace Tests
             var map = Look();
             for (int row = 0; row < 19 && !Regex.IsMatch(map, "(shangdian|baoxiang)>  row \\d+  pulsing"); row++)
             {
-                var screen = Do("click " + Item("row \\d+  pulsing"), "wait 2", "look");
+                Do("click " + Item("row \\d+  pulsing"), "wait 2", "look");
                 if (WinFight().Contains("提升英雄体质")) Do("wait 1", "click 提升英雄体质", "wait 2");
                 map = Do("click 启程", "wait 1", "look");
             }
