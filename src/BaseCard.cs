@@ -273,8 +273,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         if (cardType.Equals("attack"))
         {
             // For the attack event, each character with 暴躁 gains that many 力量 for one turn.
-            int byName = c.stateList.GetStateByName("暴躁");
-            if (byName > 0)
+            int nowBaozao = c.stateList.GetStateByName("暴躁");
+            if (nowBaozao > 0)
             {
                 string[] endTimeType = new string[]
                 {
@@ -282,7 +282,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                             "BeforeMyTurn",
                             "AfterMyTurn"
                 };
-                c.stateDataList.Add(new StateDataItem("力量", byName, 1, 0, c, endTimeType));
+                c.stateDataList.Add(new StateDataItem("力量", nowBaozao, 1, 0, c, endTimeType));
                 c.stateList.RendList(c, "roleTurn");
             }
         }
@@ -315,9 +315,9 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                 // The price shown is cardPrice scaled by a random factor between 0.7 and 1.3, then
                 // rounded. Example: cardPrice 10 shows a value from 7 to 13. The buy code later
                 // parses this text again, so the text is the real price.
-                int num = (int)Mathf.Round(UnityEngine.Random.Range((float)this.cardPrice * 0.7f, (float)this.cardPrice * 1.3f));
+                int price = (int)Mathf.Round(UnityEngine.Random.Range(this.cardPrice * 0.7f, this.cardPrice * 1.3f));
                 this.cardPriceUI.gameObject.SetActive(true);
-                this.cardPriceUI.GetComponent<Text>().text = num.ToString();
+                this.cardPriceUI.GetComponent<Text>().text = price.ToString();
             }
             else
             {
@@ -545,8 +545,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     {
         // int.Parse throws if the price text is empty, which is the case once beBuy has been set
         // false.
-        int num = int.Parse(this.cardPriceUI.text);
-        if (BaseCard.cm.md.gold >= num)
+        int price = int.Parse(this.cardPriceUI.text);
+        if (BaseCard.cm.md.gold >= price)
         {
             BaseCard.cm.xuanpaiList.Remove(this);
             this.beBuy = false;
@@ -555,7 +555,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
             BaseCard.cm.cardList.Add(this);
             BaseCard.cm.AddCardChild(this, BaseCard.cm.pkq.transform);
             BaseCard.cm.xuanPaiQu.bdb.infos.Remove(this.cardClassName);
-            BaseCard.cm.md.gold -= num;
+            BaseCard.cm.md.gold -= price;
         }
     }
     public static BaseCard beingDelete = null;
@@ -650,34 +650,34 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public string getCardTypeName()
     {
-        string text = "ffaaff";
-        string text2 = "";
+        string color = "ffaaff";
+        string typeName = "";
         if (this.CardType.Equals("attack"))
         {
-            text2 = "攻击";
-            text = "803027";
+            typeName = "攻击";
+            color = "803027";
         }
         else if (this.CardType.Equals("skill"))
         {
-            text2 = "技能";
-            text = "0c6b05";
+            typeName = "技能";
+            color = "0c6b05";
         }
         else if (this.CardType.Equals("power"))
         {
-            text2 = "能力";
-            text = "136f6b";
+            typeName = "能力";
+            color = "136f6b";
         }
         else if (this.CardType.Equals("status"))
         {
-            text2 = "装备";
-            text = "255867";
+            typeName = "装备";
+            color = "255867";
         }
         else if (this.CardType.Equals("demon"))
         {
-            text2 = "怪物";
-            text = "532780";
+            typeName = "怪物";
+            color = "532780";
         }
-        return "<color=#" + text + ">" + text2 + "</color>";
+        return "<color=#" + color + ">" + typeName + "</color>";
     }
 
     public void BeKill()
@@ -691,33 +691,24 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         {
             // With a non-zero p, cards before the one being dragged get x offset p and cards after
             // it get 1. The dragged card gets y offset 1.
-            using (List<BaseCard>.Enumerator enumerator = BaseCard.cm.shoupaiList.GetEnumerator())
+            foreach (BaseCard baseCard in BaseCard.cm.shoupaiList)
             {
-                while (enumerator.MoveNext())
+                if (baseCard.gameObject.Equals(base.gameObject))
                 {
-                    BaseCard baseCard = enumerator.Current;
-                    if (baseCard.gameObject.Equals(base.gameObject))
-                    {
-                        p = 1f;
-                        baseCard.paipianyi.y = 1f;
-                    }
-                    else
-                    {
-                        baseCard.paipianyi.x = p;
-                    }
+                    p = 1f;
+                    baseCard.paipianyi.y = 1f;
                 }
-                // The return inside the using block still disposes the enumerator.
-                return;
+                else
+                {
+                    baseCard.paipianyi.x = p;
+                }
             }
+            return;
         }
-        using (List<BaseCard>.Enumerator enumerator = BaseCard.cm.shoupaiList.GetEnumerator())
+        foreach (BaseCard baseCard in BaseCard.cm.shoupaiList)
         {
-            while (enumerator.MoveNext())
-            {
-                BaseCard baseCard = enumerator.Current;
-                baseCard.paipianyi.x = 0f;
-                baseCard.paipianyi.y = 0f;
-            }
+            baseCard.paipianyi.x = 0f;
+            baseCard.paipianyi.y = 0f;
         }
     }
 
@@ -796,29 +787,26 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     /// <summary>
     /// Builds the rich-text info panel: the name, then the monster stat block for demon cards, then
     /// the cardInfoList tokens joined together, then the power, 消耗 and 首发 tags, then state
-    /// explanations, padding, and last the coloured type label. num counts the padding lines still
+    /// explanations, padding, and last the coloured type label. padding counts the padding lines still
     /// to add.
     /// </summary>
     public static string MakeInfo(string[] stringArray, BaseCard ob)
     {
-        int num = 5;
-        string text = string.Empty;
-        text = text + "<size=64>" + ob.cardName + "</size>\n\n";
-        string retStr2 = "";
-        string text2;
+        int padding = 5;
+        string text = "<size=64>" + ob.cardName + "</size>\n\n";
+        string stateInfo = "";
         //设置怪物牌信息
         if (ob.CardType.Equals("demon"))
         {
             EnemyData enemyData = EnemyData.GetEnemyData(ob.cardClassName);
 
-            text2 = text;
-            text = text2 + "<color=#0a2c47><size=46>攻 " + (enemyData.damage + ob.damageJiacheng) + "x" + enemyData.atimesN + "  血 " + (enemyData.life + ob.lifeJiacheng) + "</size></color>";
+            text += "<color=#0a2c47><size=46>攻 " + (enemyData.damage + ob.damageJiacheng) + "x" + enemyData.atimesN + "  血 " + (enemyData.life + ob.lifeJiacheng) + "</size></color>";
             text += "\n攻击目标：" + YuBei.setAttackWay(enemyData.attackWay);
             string rk = EnemyData.GetEnemyData(ob.cardClassName).renkou.ToString();
             text += "\n人口：" + rk;
             text += "\n";
             // The monster stat block takes two lines, so two fewer padding lines are needed.
-            num -= 2;
+            padding -= 2;
         }
         for (int i = 0; i < stringArray.Length; i++)
         {
@@ -826,14 +814,14 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
             // so each "]]" in cardInfoList stands for one finished line of text.
             if (stringArray[i].Equals("]]"))
             {
-                num--;
+                padding--;
             }
             else if (stringArray[i].IndexOf("[[") != -1)
             {
                 int damage = 0;
-                int num2 = 0;
-                string retStr3 = "";
-                string retStr4 = "#000000";
+                int shown = 0;
+                string valueText = "";
+                string valueColor = "#000000";
 
                 if (stringArray[i].Equals("[[damage"))
                 {
@@ -849,24 +837,24 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                     // Shown value = round((base + 力量) * factor). Example: base 8, 力量 3 and 虚弱
                     // present gives round(11 * 0.5) = round(5.5) = 6. Mathf.Round rounds halves to
                     // even, so 2.5 becomes 2.
-                    num2 = (int)Mathf.Round((float)(damage + BaseCard.cm.myCharacter.stateList.GetStateByName("力量")) * atimesJian);
+                    shown = (int)Mathf.Round((damage + BaseCard.cm.myCharacter.stateList.GetStateByName("力量")) * atimesJian);
                     // The colour compares the shown value with the unmodified base: higher is
                     // green, lower is red, equal keeps black.
-                    if (num2 > damage)
+                    if (shown > damage)
                     {
-                        retStr4 = "#99cc87";
+                        valueColor = "#99cc87";
                     }
-                    else if (num2 < damage)
+                    else if (shown < damage)
                     {
-                        retStr4 = "#cc1616";
+                        valueColor = "#cc1616";
                     }
                     if (ob.atimesN > 1)
                     {
-                        retStr3 = num2.ToString() + "x" + ob.atimesN;
+                        valueText = shown.ToString() + "x" + ob.atimesN;
                     }
                     else
                     {
-                        retStr3 = num2.ToString();
+                        valueText = shown.ToString();
                     }
                 }
                 else if (stringArray[i].Equals("[[dun"))
@@ -874,53 +862,35 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                     damage = ob.dun[ob.cardLevel - 1];
                     // The shield preview adds the 防御 state and applies no halving factor, so the
                     // Mathf.Round only converts the sum to int.
-                    num2 = (int)Mathf.Round((float)(damage + BaseCard.cm.myCharacter.stateList.GetStateByName("防御")));
-                    if (num2 > damage)
+                    shown = (int)Mathf.Round(damage + BaseCard.cm.myCharacter.stateList.GetStateByName("防御"));
+                    if (shown > damage)
                     {
-                        retStr4 = "#99cc87";
+                        valueColor = "#99cc87";
                     }
-                    else if (num2 < damage)
+                    else if (shown < damage)
                     {
-                        retStr4 = "#cc1616";
+                        valueColor = "#cc1616";
                     }
-                    retStr3 = num2.ToString();
+                    valueText = shown.ToString();
                 }
                 else if (stringArray[i].Equals("[[cardName"))
                 {
-                    retStr3 = ob.cardName;
+                    valueText = ob.cardName;
                 }
                 else
                 {
                     // Any other [[ token is read as an int[] field named after the token text,
                     // without the leading brackets, and indexed by cardLevel - 1. The token must
                     // match a field name on this card.
-                    retStr3 = MTools.GetFieldFromStringIntArr(ob, stringArray[i].Substring(2))[ob.cardLevel - 1].ToString();
+                    valueText = MTools.GetFieldFromStringIntArr(ob, stringArray[i].Substring(2))[ob.cardLevel - 1].ToString();
                 }
-                text2 = text;
-                text = string.Concat(new string[]
-                {
-                    text2,
-                    "<color=",
-                    retStr4,
-                    ">",
-                    retStr3,
-                    "</color>"
-                });
+                text += "<color=" + valueColor + ">" + valueText + "</color>";
             }
             else if (MTools.StringContain(StateList.stateNames, stringArray[i]) != -1)
             {
                 Debug.Log(BaseCard.cm.myCharacter.stateList.GetStateItemByNames(stringArray[i]));
-                text2 = text;
-                text = string.Concat(new string[]
-                {
-                    text2,
-                    "<color=",
-                    BaseCard.cm.myCharacter.stateList.GetStateItemByNames(stringArray[i]).stateColor,
-                    ">",
-                    stringArray[i],
-                    "</color>"
-                });
-                retStr2 = retStr2 + BaseCard.cm.myCharacter.stateList.GetStateInfoByName(stringArray[i]) + "\n";
+                text += "<color=" + BaseCard.cm.myCharacter.stateList.GetStateItemByNames(stringArray[i]).stateColor + ">" + stringArray[i] + "</color>";
+                stateInfo = stateInfo + BaseCard.cm.myCharacter.stateList.GetStateInfoByName(stringArray[i]) + "\n";
             }
             else
             {
@@ -935,37 +905,30 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         {
             for (int i = 0; i < enemyData2.powerList.Length; i++)
             {
-                PowerItem powerItemByName = PowerItem.GetPowerItemByName(enemyData2.powerList[i], null);
-                text += (CharacterPower.GetCNName(powerItemByName.powerType) + powerItemByName.MakeInfo()).Trim();
+                PowerItem powerItem = PowerItem.GetPowerItemByName(enemyData2.powerList[i], null);
+                text += (CharacterPower.GetCNName(powerItem.powerType) + powerItem.MakeInfo()).Trim();
                 // Each power line uses up one padding line.
-                num--;
+                padding--;
             }
         }
         if (ob.xiaohao)
         {
-            num--;
+            padding--;
             text += "[消耗]\n";
         }
         if (ob.isGuyou)
         {
-            num--;
+            padding--;
             text += "[首发]\n";
         }
-        string text3 = "";
-        // If num goes below zero, this loop adds no padding. Otherwise the padding keeps the type
+        string paddingText = "";
+        // If padding goes below zero, this loop adds nothing. Otherwise the blank lines keep the type
         // label at the foot of the panel.
-        for (int j = 0; j < num; j++)
+        for (int j = 0; j < padding; j++)
         {
-            text3 += "\n";
+            paddingText += "\n";
         }
-        return string.Concat(new string[]
-        {
-                    text,
-                    "\n",
-                    retStr2,
-                    text3,
-                    ob.getCardTypeName()
-        });
+        return text + "\n" + stateInfo + paddingText + ob.getCardTypeName();
     }
 
     public Character CardZhaohuan(Character c = null)
@@ -974,14 +937,10 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         // and nowLife so that the unit starts at full health.
         Character character = BaseCard.cm.MakeOurRole(this.cardClassName, this.insertNumber, this);
         character.baseCard = this;
-        Character character2 = character;
-        character2.characterManager.damage = character2.characterManager.damage + this.damageJiacheng;
-        Character character3 = character;
-        character3.maxLife = character3.maxLife + (this.lifeJiacheng + BaseCard.cm.commonLifeJiacheng);
-        Character character4 = character;
-        character4.nowLife = character4.nowLife + (this.lifeJiacheng + BaseCard.cm.commonLifeJiacheng);
-        Character character5 = character;
-        character5.lifeHuifu = character5.lifeHuifu + this.lifeHuifu;
+        character.characterManager.damage += this.damageJiacheng;
+        character.maxLife += this.lifeJiacheng + BaseCard.cm.commonLifeJiacheng;
+        character.nowLife += this.lifeJiacheng + BaseCard.cm.commonLifeJiacheng;
+        character.lifeHuifu += this.lifeHuifu;
         // A unit with [武器专家] can carry 2 equipment items, others 1, plus the card's bonus.
         if (MTools.StringContain(character.zhiye.ToArray(), "[武器专家]") != -1)
         {
@@ -1009,23 +968,23 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         });
         // Each bracketed Chinese tag in the unit's name, such as [射手], is added to zhiye.
         MatchCollection matchCollection = Regex.Matches(character.CNname, "\\[[\\u4e00-\\u9fa5]*[\\u4e00-\\u9fa5]\\]");
-        foreach (object current in matchCollection)
+        foreach (Match match in matchCollection)
         {
-            character.zhiye.Add(current.ToString());
+            character.zhiye.Add(match.Value);
         }
         if (this.atimesN != 1)
         {
             character.atimesN = this.atimesN;
             character.damage = character.damage;
         }
-        GameObject[] array = character.stateList.zhuangbeiListKuang.ToArray();
+        GameObject[] frames = character.stateList.zhuangbeiListKuang.ToArray();
         // The equipment frames are fixed at 3. Frames at or above the carry limit are hidden, and
-        // the array must hold at least 3 entries.
+        // the list must hold at least 3 entries.
         for (int i = 0; i < 3; i++)
         {
             if (i >= character.chengzaishangxian)
             {
-                array[i].gameObject.SetActive(false);
+                frames[i].gameObject.SetActive(false);
             }
         }
         return character;
@@ -1090,8 +1049,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void Tebiecaimao(Character c)
     {
-        int num = BaseCard.cm.fjcnl + 2;
-        BaseCard.cm.fjcnl = num;
+        BaseCard.cm.fjcnl += 2;
     }
 
     public void CardcaimaoInit()
@@ -2716,9 +2674,9 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardJiancizhuangjia(Character c)
     {
-        int byName = c.stateList.GetStateByName("反伤");
+        int nowFanshang = c.stateList.GetStateByName("反伤");
         // The level stride of 4 makes level 1 read index 0 and level 2 read index 4.
-        c.stateList.SetState("反伤", byName + this.damage[(this.cardLevel - 1) * 4]);
+        c.stateList.SetState("反伤", nowFanshang + this.damage[(this.cardLevel - 1) * 4]);
     }
 
     public void CardJiancizhuangjiaInit()
@@ -2772,21 +2730,21 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     // 护盾
     public void CardJingzhiwuzhuang(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
-        c.stateList.SetState("盾", byName + this.dun[(this.cardLevel - 1) * 4]);
+        int nowDun = c.stateList.GetStateByName("盾");
+        c.stateList.SetState("盾", nowDun + this.dun[(this.cardLevel - 1) * 4]);
         BaseCard.cm.Choupai(1);
     }
 
     public void GetDun(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
-        c.stateList.SetState("盾", byName + this.dun[(this.cardLevel - 1) * 4]);
+        int nowDun = c.stateList.GetStateByName("盾");
+        c.stateList.SetState("盾", nowDun + this.dun[(this.cardLevel - 1) * 4]);
     }
 
     public void GetGedang(Character c)
     {
-        int byName = c.stateList.GetStateByName("格挡");
-        c.stateList.SetState("格挡", byName + this.dun[(this.cardLevel - 1) * 4]);
+        int nowGedang = c.stateList.GetStateByName("格挡");
+        c.stateList.SetState("格挡", nowGedang + this.dun[(this.cardLevel - 1) * 4]);
     }
     
     public void CardJingzhiwuzhuangInit()
@@ -2841,13 +2799,13 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     // 群体护盾
     public void CardFangyuguanghuan(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
-        Character[] array = BaseCard.cm.myCharacterList.ToArray();
-        foreach (Character targetCharacter in array)
+        int nowDun = c.stateList.GetStateByName("盾");
+        Character[] allies = BaseCard.cm.myCharacterList.ToArray();
+        foreach (Character targetCharacter in allies)
         {
             // Every ally's shield is set to the target's former shield plus the card value. This
             // replaces each ally's shield rather than adding to it.
-            targetCharacter.stateList.SetState("盾", byName + this.dun[(this.cardLevel - 1) * 4]);
+            targetCharacter.stateList.SetState("盾", nowDun + this.dun[(this.cardLevel - 1) * 4]);
         }
     }
 
@@ -2903,8 +2861,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     // '防御'
     public void CardWuzhuang(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
-        c.stateList.SetState("盾", byName + this.dun[(this.cardLevel - 1) * 4]);
+        int nowDun = c.stateList.GetStateByName("盾");
+        c.stateList.SetState("盾", nowDun + this.dun[(this.cardLevel - 1) * 4]);
     }
 
     public void CardWuzhuangInit()
@@ -2958,15 +2916,15 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     // '防御分流'
     public void CardWuzhuangfenliu(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
-        c.stateList.SetState("盾", byName + this.dun[(this.cardLevel - 1) * 4]);
-        Character[] array = BaseCard.cm.myCharacterList.ToArray();
+        int nowDun = c.stateList.GetStateByName("盾");
+        c.stateList.SetState("盾", nowDun + this.dun[(this.cardLevel - 1) * 4]);
+        Character[] allies = BaseCard.cm.myCharacterList.ToArray();
         // Only the first ally after the shuffle gets the bonus, and it may be the target itself.
         // The list must not be empty.
-        MTools.Shuffle<Character>(array, 0);
+        MTools.Shuffle<Character>(allies, 0);
         for (int i = 0; i < 1; i++)
         {
-            array[i].stateList.SetState("盾", array[i].stateList.GetStateByName("盾") + this.dun[(this.cardLevel - 1) * 4]);
+            allies[i].stateList.SetState("盾", allies[i].stateList.GetStateByName("盾") + this.dun[(this.cardLevel - 1) * 4]);
         }
     }
 
@@ -3077,8 +3035,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     // '守护'
     public void CardShouhu(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
-        c.stateList.SetState("盾", byName + this.dun[(this.cardLevel - 1) * 4]);
+        int nowDun = c.stateList.GetStateByName("盾");
+        c.stateList.SetState("盾", nowDun + this.dun[(this.cardLevel - 1) * 4]);
         BaseCard.ToPosition(c, 0);
         BaseCard.cm.OurRolePaiLie();
     }
@@ -3135,11 +3093,11 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardGuangzhan(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
-        c.stateList.SetState("盾", byName + this.dun[(this.cardLevel - 1) * 4]);
-        int num = BaseCard.cm.myCharacterList.IndexOf(c);
+        int nowDun = c.stateList.GetStateByName("盾");
+        c.stateList.SetState("盾", nowDun + this.dun[(this.cardLevel - 1) * 4]);
+        int index = BaseCard.cm.myCharacterList.IndexOf(c);
         // Moves the target one slot toward the back; ToPosition clamps this to the last slot.
-        BaseCard.ToPosition(c, num + 1);
+        BaseCard.ToPosition(c, index + 1);
         BaseCard.cm.OurRolePaiLie();
     }
 
@@ -3158,22 +3116,22 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                 BaseCard.cm.roleTurn = c;
             }
         }
-        int num = list.IndexOf(c);
-        if (num > n)
+        int index = list.IndexOf(c);
+        if (index > n)
         {
-            for (int i = num - 1; i >= n; i--)
+            for (int i = index - 1; i >= n; i--)
             {
                 BaseCard.cm.ChangCharacterPosition(c, list.ToArray()[i], true);
             }
         }
-        else if (num < n)
+        else if (index < n)
         {
             if (n >= list.ToArray().Length)
             {
                 // n is clamped to the last index, so any n past the end moves c to the back.
                 n = list.ToArray().Length - 1;
             }
-            for (int i = num + 1; i <= n; i++)
+            for (int i = index + 1; i <= n; i++)
             {
                 BaseCard.cm.ChangCharacterPosition(c, list.ToArray()[i], true);
             }
@@ -3285,7 +3243,6 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardGuoduwuzhuang(Character c)
     {
-        int byName = c.stateList.GetStateByName("盾");
         this.GetDun(c);
         c.characterManager.GetLiliang(c, -2, 2, 0);
     }
@@ -3343,10 +3300,10 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardFusu(Character c)
     {
-        int byName = c.stateList.GetStateByName("毒");
-        c.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + byName);
-        byName = c.stateList.GetStateByName("毒");
-        c.BeHit(byName, c, 0, 1f);
+        int nowDu = c.stateList.GetStateByName("毒");
+        c.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + nowDu);
+        nowDu = c.stateList.GetStateByName("毒");
+        c.BeHit(nowDu, c, 0, 1f);
     }
 
     public void CardFusuInit()
@@ -3600,7 +3557,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         this.targetCharacter = c;
         // A copy of this card is put into the hand and marked yiChu, so it destroys itself after
         // its own attacks finish.
-        BaseCard baseCard = BaseCard.cm.CreateCard(this.cardClassName, new Vector2((float)(Screen.width / 2), (float)(Screen.height / 2)), false);
+        BaseCard baseCard = BaseCard.cm.CreateCard(this.cardClassName, new Vector2(Screen.width / 2, Screen.height / 2), false);
         BaseCard.cm.PutCardToAnotherList(baseCard, BaseCard.cm.linshiList, BaseCard.cm.shoupaiList, BaseCard.cm.spq);
         baseCard.yiChu = true;
         this.MultipleAttack();
@@ -4660,8 +4617,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardLiuxingpao(Character c)
     {
-        int byName = c.stateList.GetStateByName("毒");
-        c.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + byName);
+        int nowDu = c.stateList.GetStateByName("毒");
+        c.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + nowDu);
     }
 
     public void CardLiuxingpaoInit()
@@ -4953,10 +4910,10 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardZhaohuankulouren(Character c)
     {
-        int num = BaseCard.cm.myCharacterList.IndexOf(c);
+        int index = BaseCard.cm.myCharacterList.IndexOf(c);
         for (int i = 0; i < 3; i++)
         {
-            Character character = BaseCard.cm.MakeOurRole("kulouren", num, 0);
+            Character character = BaseCard.cm.MakeOurRole("kulouren", index, 0);
             character.daojishi = 1;
         }
     }
@@ -5282,16 +5239,16 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     {
         this.atimes = this.atimesN;
         this.targetCharacter = c;
-        bool flag = false;
+        bool bonusAdded = false;
         if (c.nowLife == c.maxLife)
         {
             // The +8 is added only for this hit and removed afterwards. The first hit runs before
             // the removal, but any later hit scheduled by Invoke runs after it, without the bonus.
             this.damage[0] += 8;
-            flag = true;
+            bonusAdded = true;
         }
         this.MultipleAttack();
-        if (flag)
+        if (bonusAdded)
         {
             this.damage[0] -= 8;
         }
@@ -5522,14 +5479,12 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardDulong(Character c)
     {
-        List<Character>.Enumerator enumerator = BaseCard.cm.characterList.GetEnumerator();
-        while (enumerator.MoveNext())
+        foreach (Character enemy in BaseCard.cm.characterList)
         {
-            Character current = enumerator.Current;
-            this.targetCharacter = current;
-            int byName = current.stateList.GetStateByName("毒");
-            current.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + byName);
-            current.characterManager.GetLiliang(current, -1 * this.damage[(this.cardLevel - 1) * 4], 2, 0);
+            this.targetCharacter = enemy;
+            int nowDu = enemy.stateList.GetStateByName("毒");
+            enemy.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + nowDu);
+            enemy.characterManager.GetLiliang(enemy, -1 * this.damage[(this.cardLevel - 1) * 4], 2, 0);
         }
     }
 
@@ -5599,8 +5554,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     {
         this.atimes = this.atimesN;
         this.targetCharacter = c;
-        int byName = c.stateList.GetStateByName("毒");
-        c.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + byName);
+        int nowDu = c.stateList.GetStateByName("毒");
+        c.stateList.SetState("毒", this.gudingzhi[(this.cardLevel - 1) * 4] + nowDu);
         this.MultipleAttack();
     }
 
@@ -5717,8 +5672,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         c.BeHit(this.damage[this.cardLevel - 1], BaseCard.cm.myCharacter, 0, 1f);
         if (c.nowLife > 0)
         {
-            int byName = c.stateList.GetStateByName("脆弱");
-            c.stateList.SetState("脆弱", byName + 2);
+            int nowCuiruo = c.stateList.GetStateByName("脆弱");
+            c.stateList.SetState("脆弱", nowCuiruo + 2);
             c.stateList.RendList(c, "CardFun");
         }
     }
@@ -5906,17 +5861,17 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardZhanyifeiteng(Character c)
     {
-        Character[] array = BaseCard.cm.myCharacterList.ToArray();
+        Character[] allies = BaseCard.cm.myCharacterList.ToArray();
         string[] endTimeType = new string[]
         {
                     "CardFun",
                     "BeforeMyTurn",
                     "AfterMyTurn"
         };
-        for (int i = 0; i < array.Length; i++)
+        for (int i = 0; i < allies.Length; i++)
         {
-            array[i].stateDataList.Add(new StateDataItem("力量", this.damage[(this.cardLevel - 1) * 4], 2, 0, array[i], endTimeType));
-            array[i].stateList.RendList(array[i], "CardFun");
+            allies[i].stateDataList.Add(new StateDataItem("力量", this.damage[(this.cardLevel - 1) * 4], 2, 0, allies[i], endTimeType));
+            allies[i].stateList.RendList(allies[i], "CardFun");
         }
     }
 
@@ -6280,8 +6235,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardChaojixunlianS(Character c)
     {
-        int byName = c.stateList.GetStateByName("力量");
-        BaseCard.cm.myCharacter.heroPower += byName;
+        int nowLiliang = c.stateList.GetStateByName("力量");
+        BaseCard.cm.myCharacter.heroPower += nowLiliang;
     }
 
     public void CardChaojixunlianSInit()
@@ -6336,8 +6291,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                     "BeforeMyTurn",
                     "AfterMyTurn"
         };
-        int byName = c.stateList.GetStateByName("力量");
-        c.stateDataList.Add(new StateDataItem("力量", byName, -1, 1, c, endTimeType));
+        int nowLiliang = c.stateList.GetStateByName("力量");
+        c.stateDataList.Add(new StateDataItem("力量", nowLiliang, -1, 1, c, endTimeType));
     }
 
     public void CardZhongjizhanyiInit()
@@ -6392,7 +6347,6 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
                     "BeforeMyTurn",
                     "AfterMyTurn"
         };
-        int byName = c.stateList.GetStateByName("力量");
         c.stateDataList.Add(new StateDataItem("力量", this.damage[(this.cardLevel - 1) * 4], 3, -1, c, endTimeType));
         c.stateList.RendList(c, "CardFun");
     }
@@ -6491,7 +6445,7 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     public void CardMozhua(Character c)
     {
         // The bonus is 0.3 × life lost, truncated. Example: 8 + 0.3 × 25 = 15.5, which gives 15.
-        c.BeHit((int)((float)this.damage[(this.cardLevel - 1) * 4] + (float)(BaseCard.cm.md.maxLife - BaseCard.cm.md.nowLife) * 0.3f), BaseCard.cm.myCharacter, 0, 1f);
+        c.BeHit((int)(this.damage[(this.cardLevel - 1) * 4] + (BaseCard.cm.md.maxLife - BaseCard.cm.md.nowLife) * 0.3f), BaseCard.cm.myCharacter, 0, 1f);
     }
 
     public void CardLaipaiInit()
@@ -6540,8 +6494,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
 
     public void CardDuxingzhadan(Character c)
     {
-        int byName = c.stateList.GetStateByName("毒");
-        c.stateList.SetState("毒", 5 + byName);
+        int nowDu = c.stateList.GetStateByName("毒");
+        c.stateList.SetState("毒", 5 + nowDu);
     }
 
     public void CardDuxingzhadanInit()
@@ -6956,8 +6910,8 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
         // deals no damage.
         if (BaseCard.cardNumberPer == 1)
         {
-            int byName = c.stateList.GetStateByName("脆弱");
-            c.stateList.SetState("脆弱", byName + 3);
+            int nowCuiruo = c.stateList.GetStateByName("脆弱");
+            c.stateList.SetState("脆弱", nowCuiruo + 3);
             c.stateList.RendList(c, "CardFun");
             return;
         }
@@ -6982,16 +6936,12 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
     /// </summary>
     public void MultipleAttack()
     {
-        int num = 0;
-        if (num == 0)
-        {
-            num = this.damage[(this.cardLevel - 1) * 4];
-        }
+        int hitDamage = this.damage[(this.cardLevel - 1) * 4];
         if (this.isZhixiang)
         {
             if (this.targetCharacter != null)
             {
-                this.targetCharacter.BeHit(num, BaseCard.cm.myCharacter, 0, 1f);
+                this.targetCharacter.BeHit(hitDamage, BaseCard.cm.myCharacter, 0, 1f);
             }
             else if (BaseCard.cm.characterList.ToArray().Length > 0)
             {
@@ -7009,12 +6959,12 @@ public class BaseCard : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDrag
             if (this.targetType.Equals("qianpai"))
             {
                 this.targetCharacter = BaseCard.cm.characterList.ToArray()[0];
-                this.targetCharacter.BeHit(num, BaseCard.cm.myCharacter, 0, 1f);
+                this.targetCharacter.BeHit(hitDamage, BaseCard.cm.myCharacter, 0, 1f);
             }
             else
             {
                 this.targetCharacter = CharacterManager.getRandomOne(BaseCard.cm.characterList);
-                this.targetCharacter.BeHit(num, BaseCard.cm.myCharacter, 0, 1f);
+                this.targetCharacter.BeHit(hitDamage, BaseCard.cm.myCharacter, 0, 1f);
             }
             this.atimes--;
         }
