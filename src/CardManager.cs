@@ -472,23 +472,23 @@ public class CardManager : ScriptableObject
     public void LoadPaiKu()
     {
         jianji.suofangzhi = 0.5f;
-        kaikuNames = kaikuNames = new string[] { "Chaojijuanzhou", "Fusu", "Liliangzhufu", "Wuzhuang", "jvren", "shaluzhe", "wushi", "xiaokeai" };
-        baowuItems = baowuItems = new string[] { "youxianshoutao", "guideng", "jvmoxinzang", "huozhong", "zhanshushi", "lenghuo" };
+        kaikuNames = new string[] { "Chaojijuanzhou", "Fusu", "Liliangzhufu", "Wuzhuang", "jvren", "shaluzhe", "wushi", "xiaokeai" };
+        baowuItems = new string[] { "youxianshoutao", "guideng", "jvmoxinzang", "huozhong", "zhanshushi", "lenghuo" };
         MTools.Shuffle(baowuItems, 0);
         BaoWuData.InitBaowuDataList(baowuDataList);
         YuBei.InitYuBeiInfo();
         yyZhonglidanwei = new string[] { "shanlinlieren" };
-        yySkill = yySkill = new string[] { "Chaojijuanzhou", "Fusu", "Liliangzhufu", "Wuzhuang" };
-        yyDemon = yyDemon = new string[] { "jvren", "shaluzhe", "wushi", "xiaokeai" };
-        yyZongku = yyZongku = new string[] { "Pojunchongfeng", "Pojunchongfeng", "Zhongren", "Zhongren", "Lianhuan", "Lianhuan", "Zhongren", "Zhongren", "Yaohaidaji", "Yaohaidaji", "Huimie", "Huimie", "Jisu", "Jisu", "Zhanyifeiteng", "Zhanyifeiteng", "Qingjia", "Qingjia", "Laipai", "Xianxingdaji", "Xianxingdaji", "Jifeng", "Jifeng", "Chaojixunlian", "Chaojixunlian", "Guoduwuzhuang", "Gongshoujianbei", "Gongshoujianbei", "Jingzhiwuzhuang", "Jingzhiwuzhuang", "Xianxingdaji", "Xianxingdaji", "Fangyuguanghuan", "Duren", "Duren", "Hengsao", "Hengsao", "Liuxingpao", "Liuxingpao", "Longlei", "Longlei", "Wuzhuangfenliu", "Daijiapo", "Daijiapo", "Wuxianhuoqiu", "Xueji", "Xueji", "Laipai", "Laipai", "Dulong", "Dulong", "Fusu", "Fusu" };
-        yyYaoshuiku = yyYaoshuiku = new string[] { "JingangYaoshui", "JingangYaoshui", "Laipai", "Laipai", "Nengliangyaoshui", "Nengliangyaoshui", "Duxingzhadan", "Duxingzhadan", "Duxingzhadan", "Duxingzhadan", "Shengmingyaoshui", "Shengmingyaoshui", "LiliangGuoshi" };
-        yyGuyongbing = yyGuyongbing = new string[] { "jiandunbing", "jiandunbing", "kuangzhanshi", "jiandunbing", "gongjianshou", "liangongjianshou", "liangongjianshou", "huoqiangshou", "huoqiangshou", "emojianshi", "huoqiangshou", "huoqiangshou", "huoqiangshouS", "nushou", "nushou", "shanlinlieren","shanlinlieren" };
-        yyCommonGuyongbing = yyCommonGuyongbing = new string[] { "shouhuzhe", "nushou", "dagongzai" };
-        yySka = yySka = new string[] { "ChaojixunlianS", "Jianhunchuancheng", "Zhaohuankulouren", "Zhongjizhanyi", "Yunshi" };
-        yyWuqiKa = yyWuqiKa = new string[] { "WuqiYongbinghujia", "WuqiYongbinghujia", "WuqiZhanfu", "WuqiZhanfu", "WuqiLiezhua", "WuqiLiezhua", "WuqiSheshouzhigong", "WuqiSheshouzhigong" };
-        yySWuqiKa = yySWuqiKa = new string[] { "WuqiHuangjinshengjian" };
-        yyPower = yyPower= new string[] { };
-        yyAttack = yyAttack= new string[] { };
+        yySkill = new string[] { "Chaojijuanzhou", "Fusu", "Liliangzhufu", "Wuzhuang" };
+        yyDemon = new string[] { "jvren", "shaluzhe", "wushi", "xiaokeai" };
+        yyZongku = new string[] { "Pojunchongfeng", "Pojunchongfeng", "Zhongren", "Zhongren", "Lianhuan", "Lianhuan", "Zhongren", "Zhongren", "Yaohaidaji", "Yaohaidaji", "Huimie", "Huimie", "Jisu", "Jisu", "Zhanyifeiteng", "Zhanyifeiteng", "Qingjia", "Qingjia", "Laipai", "Xianxingdaji", "Xianxingdaji", "Jifeng", "Jifeng", "Chaojixunlian", "Chaojixunlian", "Guoduwuzhuang", "Gongshoujianbei", "Gongshoujianbei", "Jingzhiwuzhuang", "Jingzhiwuzhuang", "Xianxingdaji", "Xianxingdaji", "Fangyuguanghuan", "Duren", "Duren", "Hengsao", "Hengsao", "Liuxingpao", "Liuxingpao", "Longlei", "Longlei", "Wuzhuangfenliu", "Daijiapo", "Daijiapo", "Wuxianhuoqiu", "Xueji", "Xueji", "Laipai", "Laipai", "Dulong", "Dulong", "Fusu", "Fusu" };
+        yyYaoshuiku = new string[] { "JingangYaoshui", "JingangYaoshui", "Laipai", "Laipai", "Nengliangyaoshui", "Nengliangyaoshui", "Duxingzhadan", "Duxingzhadan", "Duxingzhadan", "Duxingzhadan", "Shengmingyaoshui", "Shengmingyaoshui", "LiliangGuoshi" };
+        yyGuyongbing = new string[] { "jiandunbing", "jiandunbing", "kuangzhanshi", "jiandunbing", "gongjianshou", "liangongjianshou", "liangongjianshou", "huoqiangshou", "huoqiangshou", "emojianshi", "huoqiangshou", "huoqiangshou", "huoqiangshouS", "nushou", "nushou", "shanlinlieren","shanlinlieren" };
+        yyCommonGuyongbing = new string[] { "shouhuzhe", "nushou", "dagongzai" };
+        yySka = new string[] { "ChaojixunlianS", "Jianhunchuancheng", "Zhaohuankulouren", "Zhongjizhanyi", "Yunshi" };
+        yyWuqiKa = new string[] { "WuqiYongbinghujia", "WuqiYongbinghujia", "WuqiZhanfu", "WuqiZhanfu", "WuqiLiezhua", "WuqiLiezhua", "WuqiSheshouzhigong", "WuqiSheshouzhigong" };
+        yySWuqiKa = new string[] { "WuqiHuangjinshengjian" };
+        yyPower = new string[] { };
+        yyAttack = new string[] { };
         jianji.gameObject.GetComponent<Image>().sprite = Resources.Load("cards/jianji", typeof(Sprite)) as Sprite;
         enemyNames = new string[] { "duyanchangtui", "wudaozongshi", "sanjiaoqishi", "emojianshi" };
         ClearCardList(jichupai);
@@ -763,13 +763,13 @@ public class CardManager : ScriptableObject
         renkou = renkoujishu + renkoujiacheng;
         quanpingPanel.DuanzanShow("战斗开始", 1.1f, null, 0.8f);
 
-        Character c1 = horeCard.CardZhaohuan();
-        c1.isHero = true;
-        c1.maxLife = md.maxLife;
-        c1.nowLife = md.nowLife;
+        Character hero = horeCard.CardZhaohuan();
+        hero.isHero = true;
+        hero.maxLife = md.maxLife;
+        hero.nowLife = md.nowLife;
         // The hero enters with the saved life from MyData plus the heal in jieshuHuifu. Nothing
         // here caps the result at maxLife.
-        c1.nowLife += jieshuHuifu;
+        hero.nowLife += jieshuHuifu;
 
 
 
@@ -1418,18 +1418,18 @@ public class CardManager : ScriptableObject
         return list;
 
     }
-    void Shuffle(BaseCard[] intArray, int num)
+    void Shuffle(BaseCard[] cards, int num)
 
     {
-        for (int i = 0; i < intArray.Length; i++)
+        for (int i = 0; i < cards.Length; i++)
 
         {
-            BaseCard byTemp = intArray[i];
+            BaseCard temp = cards[i];
             // Random.Range with int bounds excludes the upper bound, so every index in the array
             // can be chosen.
-            int intIndex = UnityEngine.Random.Range(0, intArray.Length);
-            intArray[i] = intArray[intIndex];
-            intArray[intIndex] = byTemp;
+            int randomIndex = UnityEngine.Random.Range(0, cards.Length);
+            cards[i] = cards[randomIndex];
+            cards[randomIndex] = temp;
 
         }
 
@@ -1578,16 +1578,16 @@ public class CardManager : ScriptableObject
         }
         int n1 = list.IndexOf(c1);
         int n2 = list.IndexOf(c2);
-        int p1 = n1;
-        int p2 = n2;
+        int smallIndex = n1;
+        int bigIndex = n2;
         Character smallCharacter = c1;
         Character bigCharacter = c2;
         if (n1 > n2)
         {
             smallCharacter = c2;
             bigCharacter = c1;
-            p1 = n2;
-            p2 = n1;
+            smallIndex = n2;
+            bigIndex = n1;
         }
         else if (n1 == n2)
         {
@@ -1597,14 +1597,14 @@ public class CardManager : ScriptableObject
         // Each Remove and Insert pair swaps the two entries by index. The larger index is moved
         // first, so the smaller index stays valid while that move is made.
         list.Remove(bigCharacter);
-        list.Insert(p1, bigCharacter);
+        list.Insert(smallIndex, bigCharacter);
         list.Remove(smallCharacter);
-        list.Insert(p2, smallCharacter);
+        list.Insert(bigIndex, smallCharacter);
 
 
         // Adjacent swap. Here one unit's neighbour is the other unit, so the links must be rewired
         // differently than for two units further apart.
-        if (p2 - p1 == 1)
+        if (bigIndex - smallIndex == 1)
         {
             Character preS = smallCharacter.preCharacter;
             Character preB = bigCharacter.preCharacter;
@@ -1881,10 +1881,10 @@ public class CardManager : ScriptableObject
     {
         int count = myCharacterList.ToArray().Length;
         // Start x for the allied row, the mirror of RolePailie. The spacing is 6 + 14/count. With
-        // 2 units that is 13, so i = -((0 - 13/2) + 22) = -15.5, and each next unit sits 13
+        // 2 units that is 13, so x = -((0 - 13/2) + 22) = -15.5, and each next unit sits 13
         // further left. With count 0 the loop never runs, so the division by zero yields no
         // position.
-        float i = -( (0 - ((6 + 14f / count) * (count - 1)) / 2) + 22);
+        float x = -( (0 - ((6 + 14f / count) * (count - 1)) / 2) + 22);
 
         int j = 0;
 
@@ -1893,19 +1893,19 @@ public class CardManager : ScriptableObject
         {
             if (!c1.firstPailie)
             {
-                c1.gameObject.transform.position = new Vector2(i, -10);
+                c1.gameObject.transform.position = new Vector2(x, -10);
                 c1.firstPailie = true;
             }
 
-            c1.transform.DOMove(new Vector2(i, -10), 0.8f);
-            c1.rolePosition = new Vector2(i, -10f);
+            c1.transform.DOMove(new Vector2(x, -10), 0.8f);
+            c1.rolePosition = new Vector2(x, -10f);
             // sortingOrder follows the list order, so later units draw over earlier ones.
             c1.GetComponent<SpriteRenderer>().sortingOrder = j;
             // The attack point sits 14 to the right of an ally, toward the enemy side. For enemies
             // it is 14 to the left.
             c1.aPosition = new Vector2(c1.rolePosition.x+14,c1.rolePosition.y);
             c1.tPosition = c1.rolePosition;
-            i -= (6 + 14f / count);
+            x -= (6 + 14f / count);
             j++;
             c1.stateList.SetYuBei(c1.characterManager.getNowAct(), c1.characterManager.GetNowActNumber(),c1.atimesN);
         }
@@ -1952,7 +1952,7 @@ public class CardManager : ScriptableObject
         int count = characterList.ToArray().Length;
         // Enemies are centred around x = 22 with the same spacing. With 3 units the step is 6 +
         // 14/3 ≈ 10.67, so they land near 11.3, 22 and 32.7.
-        float i = (0 - ((6 + 14f / count) * (count - 1)) / 2) + 22;
+        float x = (0 - ((6 + 14f / count) * (count - 1)) / 2) + 22;
 
         int j = 0;
 
@@ -1963,7 +1963,7 @@ public class CardManager : ScriptableObject
             {
                 if (isShengcheng)
                 {
-                    c1.gameObject.transform.position = new Vector2(i, -10f);
+                    c1.gameObject.transform.position = new Vector2(x, -10f);
                 }
                 else
                 {
@@ -1973,12 +1973,12 @@ public class CardManager : ScriptableObject
                 }
                 c1.firstPailie = true;
             }
-            c1.transform.DOMove(new Vector2(i, -10), 0.8f);
-            c1.rolePosition = new Vector2(i, -10f);
+            c1.transform.DOMove(new Vector2(x, -10), 0.8f);
+            c1.rolePosition = new Vector2(x, -10f);
             c1.GetComponent<SpriteRenderer>().sortingOrder = j;
             c1.aPosition = new Vector2(c1.rolePosition.x-14, c1.rolePosition.y);
             c1.tPosition = c1.rolePosition;
-            i += (6 + 14f / count);
+            x += (6 + 14f / count);
             j++;
             c1.stateList.SetYuBei(c1.characterManager.getNowAct(), c1.characterManager.GetNowActNumber(), c1.atimesN);
         }

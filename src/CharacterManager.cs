@@ -162,39 +162,35 @@ public class CharacterManager
         if (shiji.Equals("Attack"))
         {
             //这是传统的普攻
-            List<Character> tarList = cm.myCharacterList;
-            List<Character> fromList;
+            List<Character> tarList;
             if (c.teamN == 0)
             {
-                tarList = cm.characterList;
-                fromList = cm.myCharacterList;
+                tarList = cm.myCharacterList;
             }
             else
             {
-                fromList = cm.characterList;
+                tarList = cm.characterList;
             }
 
-            // fromList, despite the name, is the side being struck: team 0 hits characterList and
-            // other teams hit myCharacterList.
-            if (fromList.ToArray().Length > 0)
+            if (tarList.ToArray().Length > 0)
             {
 
                 Character tar = null;
                 if (attackWay != null && attackWay.Equals("houfang"))
                 {
-                    tar = fromList.ToArray()[fromList.ToArray().Length - 1];
+                    tar = tarList.ToArray()[tarList.ToArray().Length - 1];
                 }
                 else if (attackWay != null && attackWay.Equals("poolone"))
                 {
-                    tar = getPoolOne(fromList);
+                    tar = getPoolOne(tarList);
                 }
                 else if (attackWay != null && attackWay.Equals("randomone"))
                 {
-                    tar = getRandomOne(fromList);
+                    tar = getRandomOne(tarList);
                 }
                 else
                 {
-                    tar = fromList.ToArray()[0];
+                    tar = tarList.ToArray()[0];
                 }
                 tar.BeHit(damage, c, 0, c.shanghaixishu);
             }
@@ -202,7 +198,7 @@ public class CharacterManager
             {
                 if (c.teamN == 0)
                 {
-                    // Striking an empty characterList costs cm.md one life instead of damage.
+                    // Striking an empty myCharacterList costs cm.md one life instead of damage.
                     cm.md.nowLife -= 1;
                 }
                 else
@@ -223,12 +219,6 @@ public class CharacterManager
             {
                 list = cm.characterList;
             }
-            // llb is computed but not used afterwards.
-            bool llb;
-            if (list.ToArray().Length == 0)
-                llb = c.isBoss == false;
-            else
-                llb = false;
             // Sets the movement target before the tween so c.Attack, which runs on completion,
             // sees it.
             c.tPosition = c.aPosition;
@@ -305,7 +295,7 @@ public class CharacterManager
         Vector2[] cards_position = MTools.GetPostionList(new Vector2(0, 0), 220, n);
         for (int i = 0; i < n; i++)
         {
-            BaseCard card_init = cm.CreateCard("Nianye", cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
+            cm.CreateCard("Nianye", cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
 
         }
         c.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load(c.qidaores, typeof(Sprite)) as Sprite;
@@ -334,7 +324,7 @@ public class CharacterManager
         Vector2[] cards_position = MTools.GetPostionList(new Vector2(0, 0), 220, n);
         for (int i = 0; i < n; i++)
         {
-            BaseCard card_init = cm.CreateCard("Liuxingpao", cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
+            cm.CreateCard("Liuxingpao", cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
         }
         c.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load(c.qidaores, typeof(Sprite)) as Sprite;
         c.CommonJieshu(0.6f, 0.7f);
@@ -348,7 +338,7 @@ public class CharacterManager
         Vector2[] cards_position = MTools.GetPostionList(new Vector2(0, 0), 220, t);
         for (int i = 0; i < t; i++)
         {
-            BaseCard card_init = cm.CreateCard(cardName, cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
+            cm.CreateCard(cardName, cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
         }
     }
     public void NianyeshifangLevel2(string shiji)
@@ -357,7 +347,7 @@ public class CharacterManager
         Vector2[] cards_position = MTools.GetPostionList(new Vector2(0, 0), 220, n);
         for (int i = 0; i < n; i++)
         {
-            BaseCard card_init = cm.CreateCard("Nianye", cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
+            cm.CreateCard("Nianye", cm.cpq.transform, cm.choupaiList, true, new Vector2(-932, -440), cards_position[i]);
 
         }
         c.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load(c.qidaores, typeof(Sprite)) as Sprite;
