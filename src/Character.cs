@@ -188,7 +188,7 @@ public class Character:MonoBehaviour
 		// isFirst is static, so only the first Character ever woken records its start position.
 		if(!isFirst)
 		{
-			tPosition=(Vector2)this.transform.position;
+			tPosition=this.transform.position;
 			cspeed=40;
 			isFirst=true;
 		}
@@ -330,23 +330,23 @@ public class Character:MonoBehaviour
 		// A guard never shares damage, so guards being hit do not pass hits on to one another.
 		if(MTools.StringContain(xc.zhiye.ToArray(),"[护卫]")==-1)
 		{
-			int num1=tpl.IndexOf(xc);
+			int myIndex=tpl.IndexOf(xc);
 			// Each guard standing ahead of the target in the same list takes 35% of what is left,
 			// truncated. For example, 100 damage with two guards ahead leaves 65 after the first
 			// (35 taken) and 43 after the second (22 taken).
-			foreach (Character c1 in tpl.ToArray())
+			foreach (Character teammate in tpl.ToArray())
 			{
-				if(!c1.Equals(xc))
+				if(!teammate.Equals(xc))
 				{
-					int num2=tpl.IndexOf(c1);
-					if(MTools.StringContain(c1.zhiye.ToArray(),"[护卫]")!=-1&&num2<num1)
+					int teammateIndex=tpl.IndexOf(teammate);
+					if(MTools.StringContain(teammate.zhiye.ToArray(),"[护卫]")!=-1&&teammateIndex<myIndex)
 					{
-						int h1=(int)(damage*0.35f);
-						damage-=h1;
+						int share=(int)(damage*0.35f);
+						damage-=share;
 						// The guard's share goes through its own full BeHit, so it gets its own
 						// scaling, crit roll, block, shield and reflect.
-						c1.BeHit(h1,c);
-						cm.PlayTeXiaoSprite("守卫",c1.transform,Vector2.zero); 
+						teammate.BeHit(share,c);
+						cm.PlayTeXiaoSprite("守卫",teammate.transform,Vector2.zero); 
 					}
 				}
 			}
@@ -731,16 +731,14 @@ public class Character:MonoBehaviour
 		}
 		isAlive=false;
 		Destroy(this.GetComponent<BoxCollider2D>());
-		Character c=this;		
-		c.transform.position=this.transform.position;	
 		
-		c.SetRes(this.dieres);
+		SetRes(this.dieres);
 		
 
 		var seq=DOTween.Sequence();
-		var tw1=c.transform.DOMove(transform.position,0.1f,false);
-		var tw2=c.GetComponent<SpriteRenderer>().DOFade(0,siwangshijian).OnComplete(()=>{
-			c.DestroyMe();
+		var tw1=transform.DOMove(transform.position,0.1f,false);
+		var tw2=GetComponent<SpriteRenderer>().DOFade(0,siwangshijian).OnComplete(()=>{
+			DestroyMe();
 		});
 		seq.Append(tw1);
 		seq.Append(tw2);

@@ -257,8 +257,8 @@ public class StateDataItem
             }
             c.stateList.SetState("脆弱", chuiru);
             //毒是状态
-            int cuiru2 = c.stateList.GetStateByName("毒");
-            c.stateList.SetState("毒", cuiru2);
+            int nowDu = c.stateList.GetStateByName("毒");
+            c.stateList.SetState("毒", nowDu);
             if (c.lifeHuifu > 0) {
                 c.nowLife += c.lifeHuifu;
             }
@@ -274,8 +274,8 @@ public class StateDataItem
             }
             c.stateList.SetState("脆弱", chuiru);
             //毒是状态
-            int cuiru2 = c.stateList.GetStateByName("毒");
-            c.stateList.SetState("毒", cuiru2);
+            int nowDu = c.stateList.GetStateByName("毒");
+            c.stateList.SetState("毒", nowDu);
             if(c.lifeHuifu > 0)
             {
                 c.nowLife += c.lifeHuifu;
