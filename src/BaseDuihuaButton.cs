@@ -122,17 +122,17 @@ public class BaseDuihuaButton : BaseButtonImage {
                infos.Clear();
                // Needs at least 4 weapon cards and 2 potions, or the fixed indexes fail; the two
                // drawn guyongs are not used.
-               string[] zongkus= MTools.GetSomeFromArr<string>(cm.yyWuqiKa,4);
+               string[] wuqis= MTools.GetSomeFromArr<string>(cm.yyWuqiKa,4);
                  string[] guyongs= MTools.GetSomeFromArr<string>(cm.yyGuyongbing,2);
                   string[] yaoshuis= MTools.GetSomeFromArr<string>(cm.yyYaoshuiku,2);
                    
                     
              // Six slots: four weapons followed by two potions.
              string[] cardinfos=new string[]{"","","","","",""};
-             cardinfos[0]=zongkus[0];
-             cardinfos[1]=zongkus[1];
-             cardinfos[2]=zongkus[2];
-             cardinfos[3]=zongkus[3];
+             cardinfos[0]=wuqis[0];
+             cardinfos[1]=wuqis[1];
+             cardinfos[2]=wuqis[2];
+             cardinfos[3]=wuqis[3];
              cardinfos[4]=yaoshuis[0];
              cardinfos[5]=yaoshuis[1];
              
@@ -353,7 +353,6 @@ public class BaseDuihuaButton : BaseButtonImage {
           List<string> middleList=new List<string>();
           
            if(cm.needLoad){
-               middleList.Clear();
             string[] ss= MTools.GetSomeFromArr<string>(cm.baowuItems,1);
             Debug.Log(ss.Length);
             for(int i=0;i<ss.Length;i++){

@@ -75,14 +75,14 @@ public class ButtonManager
             XuanXiangKaData.InitXuanXiangKaData();
         }
 
-        var sqdi = (XuanXiangKaData[]) MTools.GetRandomSomeFromList(XuanXiangKaData.list, n).ToArray();
+        var datas = MTools.GetRandomSomeFromList(XuanXiangKaData.list, n).ToArray();
         float posStart = -1 * ((n - 1) / 2.0f) * jiange;
         for (int i = 0; i < n; i++)
         {
             
             var ba = GetXuanXiangka(new Vector2(posStart + i * jiange ,0));
             ba.beUse = true;
-            ba.SetData(sqdi[i]);
+            ba.SetData(datas[i]);
         }
         cm.xuanPaiQu.SetPosition(new Vector2(0, 1500));
         cm.xuanPaiQu.canMove = false;

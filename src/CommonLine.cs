@@ -10,12 +10,12 @@ public class CommonLine : MyCommonObject
     /// <summary>
     /// Clones this line, places it at p1, and scales and rotates it to reach p2.
     /// </summary>
-    public CommonLine MakeLine(Vector2 p1,Vector2 p2,float weight,Color color,Transform transform)
+    public CommonLine MakeLine(Vector2 p1,Vector2 p2,float weight,Color color,Transform parent)
     {
         CommonLine myLine = Instantiate(this);
         list.Add(myLine);
-        context = transform;
-        cm.AddCardChild(myLine, transform);
+        context = parent;
+        cm.AddCardChild(myLine, parent);
         myLine.transform.localPosition = p1;
         //中间连线
         myLine.GetComponent<Image>().color = color;
@@ -38,9 +38,9 @@ public class CommonLine : MyCommonObject
     }
 
     /// <summary>
-    /// Destroys every tracked line whatever transform is passed.
+    /// Destroys every tracked line whatever parent is passed.
     /// </summary>
-    public void ClearByTransform(Transform transform)
+    public void ClearByTransform(Transform parent)
     {
         foreach (var line in list)
         {

@@ -151,15 +151,13 @@ public class EnemyDataItem
         List<EnemyDataItem> arr2 = new List<EnemyDataItem>();
         for (int i = 0; i < arr.Length; i++) {
 			var element = arr[i];
-            int boci_arr = 1;
+            int itemBoci = 1;
             if (boci != null && i < boci.Length) {
-                boci_arr = boci[i];
+                itemBoci = boci[i];
             }
-            arr2.AddRange(EnemyDataItem.EnemyDataItems(element,-1,boci_arr,false,1,null));
+            arr2.AddRange(EnemyDataItem.EnemyDataItems(element,-1,itemBoci,false,1,null));
         }
-        EnemyDataItem[] output = arr2.ToArray();
-
-        return output;
+        return arr2.ToArray();
 	
     }
 

@@ -132,12 +132,12 @@ public class MTools
 	}
 
 	// 随机乱序 //
-	public static void Shuffle<T>(T[] intArray,int num=0){
-		for(int i=0;i<intArray.Length;i++){			
-			T tempNumber=intArray[i];
-			int RandomNumber=UnityEngine.Random.Range(0,intArray.Length);
-			intArray[i]=intArray[RandomNumber];
-			intArray[RandomNumber]=tempNumber;
+	public static void Shuffle<T>(T[] arr,int num=0){
+		for(int i=0;i<arr.Length;i++){			
+			T temp=arr[i];
+			int randomIndex=UnityEngine.Random.Range(0,arr.Length);
+			arr[i]=arr[randomIndex];
+			arr[randomIndex]=temp;
 		}
 	}
 
@@ -171,7 +171,7 @@ public class MTools
 			chajia=(fs[0]-fs[1])/2;
 		}
 		foreach(float f in fs){
-			float fanwei=(float)f;
+			float fanwei=f;
 			if(p>fanwei){
 				return new string[]{(fanwei+chajia).ToString(),index.ToString()};
 			}

@@ -65,16 +65,16 @@ public class MapPanel : MyCommonObject
         }
 
         // Row 0 holds only the boss node, placed at the top at y 4090.
-        MapNode root2 = new MapNode("boss");
-        root2.mni.isBoss = true;
-        root2.nodeName = "root";
+        MapNode bossNode = new MapNode("boss");
+        bossNode.mni.isBoss = true;
+        bossNode.nodeName = "root";
 
         // Twenty rows; rows 5, 10 and 15 hold a single shop node, the last row holds the starting
         // fights, and the others hold four nodes.
         mapData = new MapNode[20][];
-        mapData[0] = new MapNode[] { root2 };
-        root2.mni.transform.DOScale(new Vector2(3, 3), 0.2f);
-        root2.mni.transform.DOLocalMove(new Vector2(0, 4090), 0.2f);
+        mapData[0] = new MapNode[] { bossNode };
+        bossNode.mni.transform.DOScale(new Vector2(3, 3), 0.2f);
+        bossNode.mni.transform.DOLocalMove(new Vector2(0, 4090), 0.2f);
 
         for (int i = 1; i < mapData.Length; i++)
         {
@@ -123,8 +123,6 @@ public class MapPanel : MyCommonObject
 
             for (int j = 0; j < mapData[i].Length; j++)
             {
-                // This value is computed but not used for placement.
-                int y = (i - 1) / 4 * 422;
                 if (i % 5 == 0)
                 {
                     mapData[i][j].mni.transform.DOLocalMove(
@@ -149,8 +147,8 @@ public class MapPanel : MyCommonObject
 
                 if (i == 1)
                 {
-                    mapData[i][j].preNode.Add(root2);
-                    root2.nextNode.Add(mapData[i][j]);
+                    mapData[i][j].preNode.Add(bossNode);
+                    bossNode.nextNode.Add(mapData[i][j]);
                 }
 
                 else

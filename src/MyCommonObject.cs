@@ -177,13 +177,13 @@ public class MyCommonObject : MonoBehaviour
     {
         // The three fades run in order: snap to opaque, hold for 0.4 s, fade out over 0.4 s, then
         // hide.
-        DG.Tweening.Core.TweenerCore<Color, Color, ColorOptions> a = this.GetComponent<Image>().material.DOFade(1, 0);
-                      DG.Tweening.Core.TweenerCore<Color, Color, ColorOptions> b = this.GetComponent<Image>().material.DOFade(1, 0.4f);
-                     DG.Tweening.Core.TweenerCore<Color, Color, ColorOptions> c = this.GetComponent<Image>().material.DOFade(0, 0.4f);
-        DG.Tweening.Sequence seq = DOTween.Sequence();
-      seq.Append(a);
-        seq.Append(b);
-        seq.Append(c).OnComplete(()=>{Hide();});
+        var fadeIn = this.GetComponent<Image>().material.DOFade(1, 0);
+        var hold = this.GetComponent<Image>().material.DOFade(1, 0.4f);
+        var fadeOut = this.GetComponent<Image>().material.DOFade(0, 0.4f);
+        Sequence seq = DOTween.Sequence();
+        seq.Append(fadeIn);
+        seq.Append(hold);
+        seq.Append(fadeOut).OnComplete(()=>{Hide();});
 
     }
 

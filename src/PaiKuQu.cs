@@ -23,7 +23,7 @@ public class PaiKuQu : MonoBehaviour
                int paishu=cm.cardList.ToArray().Length;
                Debug.Log("paishu : "+paishu);
                // Nine cards per row, e.g. 20 cards give 3 rows and 28 give 4.
-               int hang=(int)Mathf.Ceil((float)paishu/(float)9);
+               int hang=(int)Mathf.Ceil((float)paishu/9);
                Debug.Log("hang : "+hang);
                // Up to 3 rows fit the 1080 height; each extra row adds 270. The size is not shrunk
                // again when the row count drops.

@@ -46,39 +46,30 @@ public class YuBei : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         str += "单场击杀数：" + this.c.killsPerFight + "\n";
         str += "总击杀戮数：" + this.c.killsPerGame + "\n";
 
-        PowerItem[] bkpArray = c.cp.beKillPowers.ToArray();
-
-        if (bkpArray.Length > 0)
+        if (c.cp.beKillPowers.Count > 0)
         {
             str += "亡语：";
             str += GetPowerInfo(this.c.cp.beKillPowers);
         }
 
-        PowerItem[] bphArray = c.cp.beHitPowers.ToArray();
-
-        if (bphArray.Length > 0)
+        if (c.cp.beHitPowers.Count > 0)
         {
             str += "受伤：";
             str += GetPowerInfo(this.c.cp.beHitPowers);
         }
 
-        PowerItem[] kpArray = c.cp.killPowers.ToArray();
-        if (kpArray.Length > 0)
+        if (c.cp.killPowers.Count > 0)
         {
             str += "击杀：";
             str += GetPowerInfo(this.c.cp.killPowers);
         }
-        PowerItem[] hpArray = c.cp.hitPowers.ToArray();
-
-        if (hpArray.Length > 0)
+        if (c.cp.hitPowers.Count > 0)
         {
             str += "攻击：";
             str += GetPowerInfo(this.c.cp.hitPowers);
         }
 
-        PowerItem[] lpArray = c.cp.livePowers.ToArray();
-
-        if (lpArray.Length > 0)
+        if (c.cp.livePowers.Count > 0)
         {
             str += "结算：";
             str += GetPowerInfo(this.c.cp.livePowers);

@@ -212,10 +212,10 @@ public class Zhunxing : MonoBehaviour
             {
                 if (cm.fjcnl >= baseCard.cardCost)
                 {
-                    EnemyData sqdi = EnemyData.GetEnemyData(baseCard.cardClassName);
+                    EnemyData enemyData = EnemyData.GetEnemyData(baseCard.cardClassName);
                     // Summoning needs free population: required renkou must not exceed renkou -
                     // nowrenkou.
-                    if (sqdi.renkou > cm.renkou - cm.nowrenkou)
+                    if (enemyData.renkou > cm.renkou - cm.nowrenkou)
                     {
                         
                         cm.tishiPanel.TishiShow("人口不足");
